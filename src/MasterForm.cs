@@ -23,6 +23,9 @@ using BootWhats.Handlers.CampanhaServico;
 using BootWhats.Handlers.Extension.MasterFormExtension;
 using BootWhats.Handlers.MensagemSolicitadaServico;
 using BootWhats.Handlers.Uteis;
+using BootWhats.Handlers.ArquivosServicos;
+using BootWhats.Handlers.ConfigurcacaoServico;
+using BootWhats.Forms.WaitWindowLoading;
 using BootWhats.Model;
 using System;
 using System.Collections.Generic;
@@ -66,6 +69,60 @@ namespace BootWhats
         /// and restarts it last, so only one batch is in progress at a time.
         /// </summary>
         public static System.Timers.Timer ProcessarCampanhaTimer { get; set; }
+
+        public MasterForm()
+        {
+            InitializeComponent();
+            MotorTimer = new System.Timers.Timer(3000);
+            MotorTimer.Elapsed += MotorTimer_Elapsed;
+            ProcessarCampanhaTimer = new System.Timers.Timer(10000);
+            ProcessarCampanhaTimer.Elapsed += ProcessarCampanhaTimer_Elapsed;
+            this.SetarValoresIniciaisComponentes();
+            ArquivosServicos.SeDiretorioExiste();
+            ArquivosServicos.SeKeyExiste();
+            if (!System.IO.File.Exists(CaminhoLocal.Mapear("C:\\EvnoVex\\BootWhats\\conf.txt")))
+                ConfigurcacaoServico.CriarArquivoDeConfiguracaoLocal();
+            else
+                ConfigurcacaoServico.VerificarAtualizacaoArquivoDeConfiguracaoLocal();
+            ConfigurcacaoServico.LerConfiguracaoAdicional();
+            this.VerificarAtualizacao();
+            this.Load += MasterForm_Load;
+        }
+
+        /// <summary>
+        /// The start: the wait window runs the start extensions (database, licence, scripts,
+        /// settings). When they close this form the start stops there.
+        /// </summary>
+        private void MasterForm_Load(object sender, EventArgs e)
+        {
+            WaitWindow.Show(this.ProcessoDeInicializacao, "Iniciando...");
+            if (_fechando)
+            {
+                Close();
+                return;
+            }
+            this.VerificarLicenca();
+            WaitWindow.Show(this.ProcessoDeCarregarSistema, "Carregando...");
+            this.InserirHistoricoDeInicializacaoDoSistema();
+            _ = Handlers.PushService.PushService.StartConnection();
+            CarregarAndamentoDasCampanhasPainelInicial();
+            MotorTimer.Start();
+            ProcessarCampanhaTimer.Start();
+            Handlers.WebServiceServico.WebServiceServico.AplicarConfiguracao();
+        }
+
+        /// <summary>
+        /// Set when the start worker asks this form to close. Under Mono a close request that
+        /// arrives while the wait window is modal is dropped, so Load closes the form itself.
+        /// </summary>
+        private bool _fechando;
+
+        protected override void WndProc(ref Message m)
+        {
+            if (m.Msg == 0x0010) // WM_CLOSE
+                _fechando = true;
+            base.WndProc(ref m);
+        }
 
         #region EVENTOS
         /// <summary>
@@ -123,7 +180,7 @@ namespace BootWhats
             // updates the labels.
             if (MasterForm.ContaDoWhatsApp01.NumeroTelefoneConecatoTratado != null)
             {
-                labelNumeroDoWhatsApp01Conectado.Text = MasterForm.ContaDoWhatsApp01.NumeroTelefoneConecatoTratado;
+                ExtendLabelMarterForm.PreencherLabelTelefoneConectado(this);
                 ExtendLabelMarterForm.PreencherLabelStatus(this, Handlers.Enum.EContasDoWhatsApp.ContasDoWhatsApp01, string.Format("{0} Enviados {1} de {2}", MasterForm.ContaDoWhatsApp01.Status, MasterForm.ContaDoWhatsApp01.QuantidadeEnviadaNoDia, MasterForm.ContaDoWhatsApp01.LimiteDeEnvioPorDia));
             }
 
@@ -293,7 +350,7 @@ namespace BootWhats
         {
             dataGridViewCampanhas.DefaultCellStyle.SelectionBackColor = dataGridViewCampanhas.DefaultCellStyle.BackColor;
             dataGridViewCampanhas.DefaultCellStyle.SelectionForeColor = dataGridViewCampanhas.DefaultCellStyle.ForeColor;
-            dataGridViewCampanhas.Rows[0].Selected = false;
+            if (dataGridViewCampanhas.Rows[0].Selected) dataGridViewCampanhas.Rows[0].Selected = false;
             foreach (DataGridViewRow row in dataGridViewCampanhas.Rows)
             {
 

@@ -13,7 +13,7 @@ namespace BootWhats.DB.FireBird
         public void VerificarSeBaseExiste()
         {
             // The file's presence alone decides between the full create path and the upgrade path.
-            bool existe = File.Exists("C:\\EvnoVex\\BootWhats\\Db\\BOOTWHTAS.FDB");
+            bool existe = File.Exists(Handlers.Uteis.CaminhoLocal.Mapear("C:\\EvnoVex\\BootWhats\\Db\\BOOTWHTAS.FDB"));
 
             if (existe == false)
             {
@@ -35,6 +35,8 @@ namespace BootWhats.DB.FireBird
                 firebird.ExecuteNonQuery(Query.ListaDeEnvioQueryEstruturaTabela.Executar);
                 firebird.ExecuteNonQuery(Query.MensagemProcessadaQueryEstruturaTabela.Executar);
                 firebird.ExecuteNonQuery(Query.MensagemSolicitadaQueryEstruturaTabela.Executar);
+                firebird.ExecuteNonQuery(Query.ListaSalvaQueryEstruturaTabelaVerificar.Executar);
+                firebird.ExecuteNonQuery(Query.ContatoSalvoQueryEstruturaTabelaVerificar.Executar);
 
                 // The flag is set only after the last table script in this branch has run.
                 MasterForm.InformacaoDoSistema.BaseDeDadosCriada = true;
@@ -59,7 +61,7 @@ namespace BootWhats.DB.FireBird
 
             // An existing bot database gets no upgrade scripts; this block runs only when its file
             // is missing.
-            bool existeBotBase = File.Exists("C:\\EvnoVex\\BootWhats\\Db\\BOOTWHTASBOT.FDB");
+            bool existeBotBase = File.Exists(Handlers.Uteis.CaminhoLocal.Mapear("C:\\EvnoVex\\BootWhats\\Db\\BOOTWHTASBOT.FDB"));
 
             if (existeBotBase == false)
             {

@@ -108,7 +108,7 @@ namespace BootWhats.DB.Repository
         /// Campanha where Titulo = 'x'". An empty string selects every row. No matching rows give
         /// an empty list, and an FbException gives null.
         /// </summary>
-        public static List<Campanha> GetListAll(string query)
+        public static List<Campanha> GetListAll(string query = "")
         {
             List<Campanha> campanhas = new List<Campanha>();
             using (FbConnection conn = GetInstancia().GetConexao())

@@ -122,7 +122,7 @@ namespace BootWhats.DB.Repository
         /// on a Firebird error. A null query also lists every row, because null differs from "" and
         /// concatenates as nothing.
         /// </summary>
-        public static List<ConfiguracaoBasica> GetListAll(string query)
+        public static List<ConfiguracaoBasica> GetListAll(string query = "")
         {
             var retorno = new List<ConfiguracaoBasica>();
             using (var connection = InstanciaFireBird.GetConexao())

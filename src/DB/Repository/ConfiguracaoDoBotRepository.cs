@@ -94,7 +94,7 @@ public class ConfiguracaoDoBotRepository
             }
         }
     }
-    public static List<ConfiguracaoDoBot> GetListAll(string query)
+    public static List<ConfiguracaoDoBot> GetListAll(string query = "")
         {
         List<ConfiguracaoDoBot> listaconfiguracaodobot = new List<ConfiguracaoDoBot>();
 

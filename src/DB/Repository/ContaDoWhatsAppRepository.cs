@@ -73,7 +73,7 @@ namespace BootWhats.DB.Repository
             }
         }
 
-        public static List<ContaDoWhatsApp> GetListAll(string query)
+        public static List<ContaDoWhatsApp> GetListAll(string query = "")
         {
             List<ContaDoWhatsApp> listaDeContasDoWhatsApps = new List<ContaDoWhatsApp>();
 

@@ -66,7 +66,7 @@ namespace BootWhats.DB.Repository
             }
         }
 
-        public static List<ContabilidadeContaDoWhatsApp> GetListAll(string query)
+        public static List<ContabilidadeContaDoWhatsApp> GetListAll(string query = "")
         {
             List<ContabilidadeContaDoWhatsApp> listaDeContabilidadeContaDoWhatsApps = new List<ContabilidadeContaDoWhatsApp>();
 

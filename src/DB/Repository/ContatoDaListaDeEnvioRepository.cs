@@ -1,6 +1,4 @@
-using BootWhats.DB.Repository.RepositoryLogs;
 using BootWhats.Model;
-using BootWhats.Model.Log;
 using FirebirdSql.Data.FirebirdClient;
 using System;
 using System.Collections.Generic;
@@ -94,7 +92,7 @@ namespace BootWhats.DB.Repository
         }
 
 
-        public static List<ContatoDaListaDeEnvio> GetListAll(string query)
+        public static List<ContatoDaListaDeEnvio> GetListAll(string query = "")
         {
             var lista = new List<ContatoDaListaDeEnvio>();
             using (FbConnection conexao = GetInstancia().GetConexao())

@@ -79,7 +79,7 @@ namespace BootWhats.DB.Repository
             }
         }
 
-        public static List<Contato> GetListAll(string query)
+        public static List<Contato> GetListAll(string query = "")
         {
             List<Contato> listContato = new List<Contato>();
 

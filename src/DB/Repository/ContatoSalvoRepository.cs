@@ -65,7 +65,7 @@ public class ContatoSalvoRepository
             }
         }
 
-        public static List<ContatoSalvo> GetListAll(string query)
+        public static List<ContatoSalvo> GetListAll(string query = "")
         {
             List<ContatoSalvo> listContatoSalvo = new List<ContatoSalvo>();
 

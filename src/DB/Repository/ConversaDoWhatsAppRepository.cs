@@ -71,7 +71,7 @@ namespace BootWhats.DB.Repository
             }
         }
 
-        public static List<ConversaDoWhatsApp> GetListAll(string query)
+        public static List<ConversaDoWhatsApp> GetListAll(string query = "")
         {
             var conversadowhatsapplist = new List<ConversaDoWhatsApp>();
             using (var conexao = GetInstancia().GetConexao())

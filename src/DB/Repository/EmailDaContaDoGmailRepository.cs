@@ -71,7 +71,7 @@ namespace BootWhats.DB.Repository
             }
         }
 
-        public static List<EmailDaContaDoGmail> GetListAll(string query)
+        public static List<EmailDaContaDoGmail> GetListAll(string query = "")
         {
             var emaildacontadogmaillist = new List<EmailDaContaDoGmail>();
             using (var conexao = GetInstancia().GetConexao())

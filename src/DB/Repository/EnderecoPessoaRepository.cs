@@ -78,7 +78,7 @@ namespace BootWhats.DB.Repository
             }
 
 
-             public static List<EnderecoPessoa> GetListAll(string query)
+             public static List<EnderecoPessoa> GetListAll(string query = "")
             {
                 var ListaEnderecoPessoa = new List<EnderecoPessoa>();
 

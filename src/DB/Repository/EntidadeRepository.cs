@@ -79,7 +79,7 @@ namespace BootWhats.DB.Repository
             }
 
 
-             public static List<Entidade> GetListAll(string query)
+             public static List<Entidade> GetListAll(string query = "")
             {
                 var ListaEntidade = new List<Entidade>();
 

@@ -65,7 +65,7 @@ namespace BootWhats.DB.Repository
             }
         }
 
-        public static List<HistoricoDeUtilizacaoDoSistema> GetListAll(string query)
+        public static List<HistoricoDeUtilizacaoDoSistema> GetListAll(string query = "")
         {
             var listaDehistoricodeutilizacaodosistema = new List<HistoricoDeUtilizacaoDoSistema>();
 

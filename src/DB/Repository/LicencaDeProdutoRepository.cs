@@ -75,7 +75,7 @@ namespace BootWhats.DB.Repository
             }
         }
 
-        public static List<LicencaDeProduto> GetListAll(string query)
+        public static List<LicencaDeProduto> GetListAll(string query = "")
         {
             var listaDelicencadeproduto = new List<LicencaDeProduto>();
 

@@ -66,7 +66,7 @@ namespace BootWhats.DB.Repository
             }
         }
 
-        public static List<ListaDeEnvio> GetListAll(string query)
+        public static List<ListaDeEnvio> GetListAll(string query = "")
         {
             var listaDelistadeenvio = new List<ListaDeEnvio>();
 

@@ -61,7 +61,7 @@ namespace BootWhats.DB.Repository
                 }
             }
         }
-        public static List<ListaSalva> GetListAll(string query)
+        public static List<ListaSalva> GetListAll(string query = "")
         {
             List<ListaSalva> LSTListaSalva = new List<ListaSalva>();
 

@@ -66,7 +66,7 @@ namespace BootWhats.DB.Repository
                 }
             }
         }
-        public static List<MensagemDaConversaDoWhatsApp> GetListAll(string query)
+        public static List<MensagemDaConversaDoWhatsApp> GetListAll(string query = "")
         {
             List<MensagemDaConversaDoWhatsApp> LSTMensagemDaConversaDoWhatsApp = new List<MensagemDaConversaDoWhatsApp>();
 

@@ -119,7 +119,7 @@ namespace BootWhats.DB.Repository
         /// Reads every row selected by the statement built below into a new list. An empty result
         /// gives an empty list, and a Firebird error gives null.
         /// </summary>
-        public static List<MensagemProcessada> GetListAll(string query)
+        public static List<MensagemProcessada> GetListAll(string query = "")
         {
             var lstMensagemProcessada = new List<MensagemProcessada>();
             using (var conexao = GetInstancia().GetConexao())

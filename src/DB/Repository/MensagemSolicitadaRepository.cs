@@ -92,7 +92,7 @@ namespace BootWhats.DB.Repository
                 }
             }
         }
-        public static List<MensagemSolicitada> GetListAll(string query)
+        public static List<MensagemSolicitada> GetListAll(string query = "")
         {
             List<MensagemSolicitada> mensagemsolicitada = new List<MensagemSolicitada>();
             using (FbConnection externalConnection1 = GetInstancia().GetConexao())
@@ -262,6 +262,7 @@ namespace BootWhats.DB.Repository
 						" Variavel9 = @Variavel9, " +
 						" Variavel10 = @Variavel10," +
                         " AnexoId = @AnexoId, "+
+                        " FileBase64 = @FileBase64, "+
                         " Data1 = @Data1, " +
 						" Data2 = @Data2, " +
 						" DataDeSolicitado = @DataDeSolicitado, " +
@@ -302,6 +303,7 @@ namespace BootWhats.DB.Repository
                     sc.Parameters.Add("@Variavel9", mensagemsolicitada.Variavel9);
                     sc.Parameters.Add("@Variavel10", mensagemsolicitada.Variavel10);
 					sc.Parameters.Add("@AnexoId", mensagemsolicitada.AnexoId);
+					sc.Parameters.Add("@FileBase64", mensagemsolicitada.FileBase64);
                     sc.Parameters.Add("@Data1", (mensagemsolicitada.Data1 == Convert.ToDateTime("01/01/0001") ? Convert.ToDateTime("01/01/1900") : mensagemsolicitada.Data1));
                     sc.Parameters.Add("@Data2", (mensagemsolicitada.Data2 == Convert.ToDateTime("01/01/0001") ? Convert.ToDateTime("01/01/1900") : mensagemsolicitada.Data2));
                     sc.Parameters.Add("@DataDeSolicitado", (mensagemsolicitada.DataDeSolicitado == Convert.ToDateTime("01/01/0001") ? Convert.ToDateTime("01/01/1900") : mensagemsolicitada.DataDeSolicitado));

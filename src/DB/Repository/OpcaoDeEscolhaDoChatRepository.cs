@@ -75,7 +75,7 @@ namespace BootWhats.DB.Repository
             }
         }
         
-        public static List<OpcaoDeEscolhaDoChat> GetListAll(string query)
+        public static List<OpcaoDeEscolhaDoChat> GetListAll(string query = "")
         {
             List<OpcaoDeEscolhaDoChat> OpcaoDeEscolhaDoChats = new List<OpcaoDeEscolhaDoChat>();
 

@@ -75,7 +75,7 @@ namespace BootWhats.DB.Repository
             }
         }
         
-        public static List<WaChat> GetListAll(string query)
+        public static List<WaChat> GetListAll(string query = "")
         {
             List<WaChat> WaChats = new List<WaChat>();
 

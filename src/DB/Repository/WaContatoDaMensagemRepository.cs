@@ -69,7 +69,7 @@ namespace BootWhats.DB.Repository
             }
         }
         
-        public static List<WaContatoDaMensagem> GetListAll(string query)
+        public static List<WaContatoDaMensagem> GetListAll(string query = "")
         {
             List<WaContatoDaMensagem> WaContatoDaMensagems = new List<WaContatoDaMensagem>();
 

@@ -79,7 +79,7 @@ namespace BootWhats.DB.Repository
             }
         }
 
-        public static List<WaMensagemDoChat> GetListAll(string query)
+        public static List<WaMensagemDoChat> GetListAll(string query = "")
         {
             List<WaMensagemDoChat> resultadoConsulta = new List<WaMensagemDoChat>();
             using (FbConnection conn = GetInstancia().GetConexao())

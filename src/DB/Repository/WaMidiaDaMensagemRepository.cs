@@ -71,7 +71,7 @@ namespace BootWhats.DB.Repository
             }
         }
 
-        public static List<WaMidiaDaMensagem> GetListAll(string query)
+        public static List<WaMidiaDaMensagem> GetListAll(string query = "")
         {
             List<WaMidiaDaMensagem> resultadoConsulta = new List<WaMidiaDaMensagem>();
             using (FbConnection conn = GetInstancia().GetConexao())

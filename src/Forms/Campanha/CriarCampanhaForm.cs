@@ -199,7 +199,7 @@ namespace BootWhats.Forms.Campanha
 
             MessageBox.Show("Campanha Criada comsucesso.");
 
-            var mensagemParaLog = "";
+            var mensagemParaLog = mensagemTratada;
             // Only the first 140 characters of the converted text go into the usage log.
             if (mensagemTratada.Length > 140)
             {
@@ -517,8 +517,8 @@ namespace BootWhats.Forms.Campanha
             {
                 // The folder is created on first use, because File.Copy needs the target directory
                 // to exist.
-                var diretorioExiste = Directory.Exists($"C:\\EvnoVex\\BooTWhats\\imagens\\campanhas\\{CampanhaId}");
-                if (diretorioExiste == false) Directory.CreateDirectory($"C:\\EvnoVex\\BooTWhats\\imagens\\campanhas\\{CampanhaId}");
+                var diretorioExiste = Directory.Exists(CaminhoLocal.Mapear($"C:\\EvnoVex\\BooTWhats\\imagens\\campanhas\\{CampanhaId}"));
+                if (diretorioExiste == false) Directory.CreateDirectory(CaminhoLocal.Mapear($"C:\\EvnoVex\\BooTWhats\\imagens\\campanhas\\{CampanhaId}"));
 
                 var i = 0;
                 bool naoExisteImagem = true;
@@ -529,9 +529,9 @@ namespace BootWhats.Forms.Campanha
                 {
                     if (i > 7) break;
 
-                    if (!File.Exists($"C:\\EvnoVex\\BooTWhats\\imagens\\campanhas\\{CampanhaId}\\{i}.jpg"))
+                    if (!File.Exists(CaminhoLocal.Mapear($"C:\\EvnoVex\\BooTWhats\\imagens\\campanhas\\{CampanhaId}\\{i}.jpg")))
                     {
-                        File.Copy(file, $"C:\\EvnoVex\\BooTWhats\\imagens\\campanhas\\{CampanhaId}\\{i}.jpg", true);
+                        File.Copy(file, CaminhoLocal.Mapear($"C:\\EvnoVex\\BooTWhats\\imagens\\campanhas\\{CampanhaId}\\{i}.jpg"), true);
                         naoExisteImagem = false;
                     }
 
@@ -591,28 +591,28 @@ namespace BootWhats.Forms.Campanha
 
         /// <summary>
         /// Deletes the campaign's stored document, built from CampanhaId and the part of the
-        /// original name after the first dot. For a PDF it also deletes a same-named .jpg beside
+        /// original name after the last dot. For a PDF it also deletes a same-named .jpg beside
         /// it. Then it restores the "unavailable" icon and the load button and marks the campaign
         /// as text only.
         /// </summary>
         private void buttonRemoverDocumento_Click(object sender, EventArgs e)
         {
             var split = _nomeDoDocumento.Split('.');
-            if (File.Exists($"C:\\EvnoVex\\BooTWhats\\documentos\\{CampanhaId}.{split[1]}"))
+            if (File.Exists(CaminhoLocal.Mapear($"C:\\EvnoVex\\BooTWhats\\documentos\\{CampanhaId}.{split.Last()}")))
             {
-                File.Delete($"C:\\EvnoVex\\BooTWhats\\documentos\\{CampanhaId}.{split[1]}");
+                File.Delete(CaminhoLocal.Mapear($"C:\\EvnoVex\\BooTWhats\\documentos\\{CampanhaId}.{split.Last()}"));
             }
 
-            if (split[1] == "pdf")
+            if (split.Last() == "pdf")
             {
-                if (File.Exists($"C:\\EvnoVex\\BooTWhats\\documentos\\{CampanhaId}.jpg"))
+                if (File.Exists(CaminhoLocal.Mapear($"C:\\EvnoVex\\BooTWhats\\documentos\\{CampanhaId}.jpg")))
                 {
-                    File.Delete($"C:\\EvnoVex\\BooTWhats\\documentos\\{CampanhaId}.jpg");
+                    File.Delete(CaminhoLocal.Mapear($"C:\\EvnoVex\\BooTWhats\\documentos\\{CampanhaId}.jpg"));
                 }
             }
 
             pictureBoxDocumento.SizeMode = PictureBoxSizeMode.Zoom;
-            pictureBoxDocumento.ImageLocation = $"C:\\EvnoVex\\BooTWhats\\imagens\\icons8-unavailable-100.png";
+            pictureBoxDocumento.ImageLocation = CaminhoLocal.Mapear($"C:\\EvnoVex\\BooTWhats\\imagens\\icons8-unavailable-100.png");
             buttonRemoverDocumento.Visible = false;
             buttonCarregarDocumento.Visible = true;
             labelNomeDoDocumento.Text = "";
@@ -645,26 +645,26 @@ namespace BootWhats.Forms.Campanha
                 _nomeDoDocumento = open.SafeFileName;
                 // An existing copy is deleted before File.Copy, although overwrite is also passed
                 // as true.
-                if (File.Exists($"C:\\EvnoVex\\BooTWhats\\documentos\\{CampanhaId}{fileExtension}"))
+                if (File.Exists(CaminhoLocal.Mapear($"C:\\EvnoVex\\BooTWhats\\documentos\\{CampanhaId}{fileExtension}")))
                 {
-                    File.Delete($"C:\\EvnoVex\\BooTWhats\\documentos\\{CampanhaId}{fileExtension}");
+                    File.Delete(CaminhoLocal.Mapear($"C:\\EvnoVex\\BooTWhats\\documentos\\{CampanhaId}{fileExtension}"));
                 }
-                File.Copy(file, $"C:\\EvnoVex\\BooTWhats\\documentos\\{CampanhaId}{fileExtension}", true);
+                File.Copy(file, CaminhoLocal.Mapear($"C:\\EvnoVex\\BooTWhats\\documentos\\{CampanhaId}{fileExtension}"), true);
                 aux++;
 
                 // Both PDF branches load the same icon and differ only in SizeMode: Zoom when a
                 // .jpg preview exists beside the copy, CenterImage otherwise.
                 if (fileExtension.ToLower() == ".pdf")
                 {
-                    if (File.Exists($"C:\\\\EvnoVex\\\\BooTWhats\\\\documentos\\\\{CampanhaId}.jpg"))
+                    if (File.Exists(CaminhoLocal.Mapear($"C:\\\\EvnoVex\\\\BooTWhats\\\\documentos\\\\{CampanhaId}.jpg")))
                     {
                         pictureBoxDocumento.SizeMode = PictureBoxSizeMode.Zoom;
-                        pictureBoxDocumento.ImageLocation = $"C:\\EvnoVex\\BooTWhats\\imagens\\\\Adobe-PDF-Document-icon.png";
+                        pictureBoxDocumento.ImageLocation = CaminhoLocal.Mapear($"C:\\EvnoVex\\BooTWhats\\imagens\\\\Adobe-PDF-Document-icon.png");
                     }
                     else
                     {
                         pictureBoxDocumento.SizeMode = PictureBoxSizeMode.CenterImage;
-                        pictureBoxDocumento.ImageLocation = $"C:\\EvnoVex\\BooTWhats\\imagens\\\\Adobe-PDF-Document-icon.png";
+                        pictureBoxDocumento.ImageLocation = CaminhoLocal.Mapear($"C:\\EvnoVex\\BooTWhats\\imagens\\\\Adobe-PDF-Document-icon.png");
                     }
                 }
                 // Extensions are compared in lower case, so ".MP4" and ".mp4" get the same icon.
@@ -672,32 +672,32 @@ namespace BootWhats.Forms.Campanha
                 if (fileExtension.ToLower() == ".txt")
                 {
                     pictureBoxDocumento.SizeMode = PictureBoxSizeMode.CenterImage;
-                    pictureBoxDocumento.ImageLocation = $"C:\\EvnoVex\\BooTWhats\\imagens\\\\txt-icon.png";
+                    pictureBoxDocumento.ImageLocation = CaminhoLocal.Mapear($"C:\\EvnoVex\\BooTWhats\\imagens\\\\txt-icon.png");
                 }
                 if (fileExtension.ToLower() == ".mp4")
                 {
                     pictureBoxDocumento.SizeMode = PictureBoxSizeMode.CenterImage;
-                    pictureBoxDocumento.ImageLocation = $"C:\\EvnoVex\\BooTWhats\\imagens\\\\icons8-video-100.png";
+                    pictureBoxDocumento.ImageLocation = CaminhoLocal.Mapear($"C:\\EvnoVex\\BooTWhats\\imagens\\\\icons8-video-100.png");
                 }
                 if (fileExtension.ToLower() == ".m4a")
                 {
                     pictureBoxDocumento.SizeMode = PictureBoxSizeMode.CenterImage;
-                    pictureBoxDocumento.ImageLocation = $"C:\\EvnoVex\\BooTWhats\\imagens\\\\icons8-audio-80.png";
+                    pictureBoxDocumento.ImageLocation = CaminhoLocal.Mapear($"C:\\EvnoVex\\BooTWhats\\imagens\\\\icons8-audio-80.png");
                 }
                 if (fileExtension.ToLower() == ".ogg")
                 {
                     pictureBoxDocumento.SizeMode = PictureBoxSizeMode.CenterImage;
-                    pictureBoxDocumento.ImageLocation = $"C:\\EvnoVex\\BooTWhats\\imagens\\\\icons8-audio-80.png";
+                    pictureBoxDocumento.ImageLocation = CaminhoLocal.Mapear($"C:\\EvnoVex\\BooTWhats\\imagens\\\\icons8-audio-80.png");
                 }
                 if (fileExtension.ToLower() == ".xls" || fileExtension.ToLower() == ".xlsx")
                 {
                     pictureBoxDocumento.SizeMode = PictureBoxSizeMode.CenterImage;
-                    pictureBoxDocumento.ImageLocation = $"C:\\EvnoVex\\BooTWhats\\imagens\\\\icons8-excel-100.png";
+                    pictureBoxDocumento.ImageLocation = CaminhoLocal.Mapear($"C:\\EvnoVex\\BooTWhats\\imagens\\\\icons8-excel-100.png");
                 }
                 if (fileExtension.ToLower() == ".doc" || fileExtension.ToLower() == ".docx")
                 {
                     pictureBoxDocumento.SizeMode = PictureBoxSizeMode.CenterImage;
-                    pictureBoxDocumento.ImageLocation = $"C:\\EvnoVex\\BooTWhats\\imagens\\\\txt-icon.png";
+                    pictureBoxDocumento.ImageLocation = CaminhoLocal.Mapear($"C:\\EvnoVex\\BooTWhats\\imagens\\\\txt-icon.png");
                 }
                 labelNomeDoDocumento.Text = _nomeDoDocumento;
                 buttonCarregarDocumento.Visible = false;

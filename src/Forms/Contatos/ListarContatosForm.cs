@@ -8,8 +8,6 @@
 using BootWhats.DB.Repository;
 using BootWhats.Handlers;
 using BootWhats.Handlers.ContatoServico;
-using BootWhats.Handlers.ContatoServico.Api;
-using BootWhats.Handlers.ContatoServico.Dto;
 using BootWhats.Model;
 using System;
 using System.Collections.Generic;
@@ -33,6 +31,14 @@ namespace BootWhats.Forms.Contatos
         public ListarContatosForm()
         {
             InitializeComponent();
+            CarregarContatosDaBaseDeDados();
+
+            // The e-mail filter offers "Todos E-mails" first, then the Google accounts of the
+            // entity and license in use.
+            comboBoxEmailDoGoogle.Items.Add("Todos E-mails");
+            foreach (var conta in EmailDaContaDoGmailRepository.GetListAll("").Where(x => x.EmpresaId == MasterForm.InformacaoDoSistema.EntidadeId && x.UsuarioId == MasterForm.InformacaoDoSistema.LicencaEmUsoId))
+                comboBoxEmailDoGoogle.Items.Add(conta.Email);
+            comboBoxEmailDoGoogle.SelectedIndex = 0;
         }
 
 
@@ -109,7 +115,9 @@ namespace BootWhats.Forms.Contatos
 
             BindingSource bindingSource = new BindingSource();
 
-            bindingSource.DataSource = dataGridViewContatos.DataSource;
+            // The table itself is wrapped, not an earlier filter's BindingSource: under Mono a filter
+            // set on a BindingSource over another BindingSource is not applied.
+            bindingSource.DataSource = (dataGridViewContatos.DataSource as BindingSource)?.DataSource ?? dataGridViewContatos.DataSource;
 
             if(comboBoxEmailDoGoogle.Text == "Todos E-mails")
             {
@@ -186,7 +194,7 @@ namespace BootWhats.Forms.Contatos
         {
             BindingSource s = new BindingSource();
 
-            s.DataSource = dataGridViewContatos.DataSource;
+            s.DataSource = (dataGridViewContatos.DataSource as BindingSource)?.DataSource ?? dataGridViewContatos.DataSource;
 
             // Unlike the search handler, this one builds the filter from the e-mail choice alone;
             // the search box text is not included.

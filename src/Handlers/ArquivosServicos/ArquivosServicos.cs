@@ -39,13 +39,13 @@ namespace BootWhats.Handlers.ArquivosServicos
 
         public static void SeKeyExiste()
         {
-            if (File.Exists(@"C:\EvnoVex\BooTWhats\keys.xml"))
+            if (File.Exists(Uteis.CaminhoLocal.Mapear(@"C:\EvnoVex\BooTWhats\keys.xml")))
             {
                 Process process = null;
                 try
                 {
                     process = new Process();
-                    process.StartInfo.WorkingDirectory = @"C:\EvnoVex\BooTWhats\";
+                    process.StartInfo.WorkingDirectory = Uteis.CaminhoLocal.Mapear(@"C:\EvnoVex\BooTWhats\");
 
                     process.StartInfo.FileName = "regkey.bat";
                     process.StartInfo.CreateNoWindow = false;
@@ -54,8 +54,8 @@ namespace BootWhats.Handlers.ArquivosServicos
                     // including a missing regkey.bat, is only written to the console, and the
                     // files then stay.
                     process.WaitForExit();
-                    File.Delete(@"C:\EvnoVex\BooTWhats\keys.xml");
-                    File.Delete(@"C:\EvnoVex\BooTWhats\regkey.bat");
+                    File.Delete(Uteis.CaminhoLocal.Mapear(@"C:\EvnoVex\BooTWhats\keys.xml"));
+                    File.Delete(Uteis.CaminhoLocal.Mapear(@"C:\EvnoVex\BooTWhats\regkey.bat"));
                 }
                 catch (Exception err)
                 {
@@ -66,6 +66,7 @@ namespace BootWhats.Handlers.ArquivosServicos
 
         private static void _SeDiretorioExiste(string path)
         {
+            path = Uteis.CaminhoLocal.Mapear(path);
             if (!Directory.Exists(path))
                 Directory.CreateDirectory(path);
         }

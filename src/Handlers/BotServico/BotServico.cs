@@ -188,14 +188,15 @@ namespace BootWhats.Handlers.BotServico
                         catch (Exception)
                         {
                             // When the first lookup throws, the stored chat is reset to level 0
-                            // and the lookup is run again. If the repeated lookup also throws,
-                            // control ends in the outer catch and no reply is sent.
+                            // and the lookup is run again among the top-level options. If that
+                            // finds nothing either, the empty option gets the invalid-option reply.
                             var wachatAlterado = DB.Repository.WaChatRepository.GetById(waChat.Id);
                             wachatAlterado.NivelOpcaoDaEscolhaFeita = 0;
                             wachatAlterado.OpcaoDaEscolhaAtualId = new Guid();
                             DB.Repository.WaChatRepository.Update(wachatAlterado);
+                            waChat = wachatAlterado;
 
-                            opcaoDeEscolhaDoChat = MasterForm.InformacoeDoChatBot.OpcaoDeEscolhaDoChat.Where(x => x.IdOpcaoDeEscolhaPai == waChat.OpcaoDaEscolhaAtualId && x.Escolha == Convert.ToInt32(_mensagem)).ToList()[0];
+                            opcaoDeEscolhaDoChat = MasterForm.InformacoeDoChatBot.OpcaoDeEscolhaDoChat.Where(x => x.IdOpcaoDeEscolhaPai == waChat.OpcaoDaEscolhaAtualId && x.Escolha == Convert.ToInt32(_mensagem)).FirstOrDefault() ?? opcaoDeEscolhaDoChat;
                         }
 
                         if (opcaoDeEscolhaDoChat.Id == new Guid())
@@ -274,11 +275,11 @@ namespace BootWhats.Handlers.BotServico
         /// </summary>
         private static void EnviarArquivo(Microsoft.Web.WebView2.WinForms.WebView2 browser, string telefoneDestinatario, Model.OpcaoDeEscolhaDoChat opcaoDeEscolhaDoChat)
         {
-            if (File.Exists($@"C:\\EvnoVex\\BooTWhats\\arquivos\\opcaodobot\\{opcaoDeEscolhaDoChat.Id}\\0.jpg"))
+            if (File.Exists(CaminhoLocal.Mapear($@"C:\\EvnoVex\\BooTWhats\\arquivos\\opcaodobot\\{opcaoDeEscolhaDoChat.Id}\\0.jpg")))
             {
                 var script = MasterForm.ScriptDoWhatsApp.EnviarTextoImagem;
                 var fileNameImg = "";
-                using (System.Drawing.Image image = System.Drawing.Image.FromFile($@"C:\\EvnoVex\\BooTWhats\\arquivos\\opcaodobot\\{opcaoDeEscolhaDoChat.Id}\\0.jpg"))
+                using (System.Drawing.Image image = System.Drawing.Image.FromFile(CaminhoLocal.Mapear($@"C:\\EvnoVex\\BooTWhats\\arquivos\\opcaodobot\\{opcaoDeEscolhaDoChat.Id}\\0.jpg")))
                 {
                     using (MemoryStream m = new MemoryStream())
                     {
@@ -297,11 +298,11 @@ namespace BootWhats.Handlers.BotServico
                 var ret = browser.CoreWebView2.ExecuteScriptWithResultAsync(script);
             }
 
-            if (File.Exists($@"C:\\EvnoVex\\BooTWhats\\arquivos\\opcaodobot\\{opcaoDeEscolhaDoChat.Id}.pdf"))
+            if (File.Exists(CaminhoLocal.Mapear($@"C:\\EvnoVex\\BooTWhats\\arquivos\\opcaodobot\\{opcaoDeEscolhaDoChat.Id}.pdf")))
             {
                 var fileNamePdf = "";
                 var scriptPdf = MasterForm.ScriptDoWhatsApp.EnviarTextoDocumento;
-                var bytes = File.ReadAllBytes($@"C:\\EvnoVex\\BooTWhats\\arquivos\\opcaodobot\\{opcaoDeEscolhaDoChat.Id}.pdf");
+                var bytes = File.ReadAllBytes(CaminhoLocal.Mapear($@"C:\\EvnoVex\\BooTWhats\\arquivos\\opcaodobot\\{opcaoDeEscolhaDoChat.Id}.pdf"));
                 fileNamePdf = "data:application/pdf;base64," + Convert.ToBase64String(bytes);
                 // Mensagem fills both the caption and the file name of the document.
                 scriptPdf = scriptPdf.Replace("_mensagem_", opcaoDeEscolhaDoChat.Mensagem).Replace("_filename_", opcaoDeEscolhaDoChat.Mensagem).Replace("_id_us_", telefoneDestinatario).Replace("_imgBase64_", fileNamePdf);

@@ -14,7 +14,7 @@ using System.Linq;
 using System.Runtime.Remoting.Messaging;
 using BootWhats.Handlers.Uteis;
 using BootWhats.Classes.Model.WhatsApp;
-using static MasterForm;
+using static BootWhats.MasterForm;
 using BootWhats.Handlers.Enum;
 using BootWhats.Handlers.WhatsAppServico;
 using BootWhats.Model;
@@ -48,7 +48,7 @@ namespace BootWhats.Handlers.BotServico
                     && mensagen.type != "notification_template"
                     && !mensagemRepository.ProcessadaPeloBot)
             {
-                BotServico.VerificarEscolha(browser, mensagen.body, idSerialized, waChat);
+                BotServico.VerificarEscolha(browser, mensagen.body, idSerialized, ultimaMensagemDoChat);
                 return;
             }
 

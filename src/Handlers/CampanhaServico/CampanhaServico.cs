@@ -11,8 +11,6 @@ using BootWhats.Classes.Model;
 using BootWhats.DB.Repository;
 using BootWhats.DB.Repository.Extension;
 using BootWhats.Model;
-using BootWhats.Servico.DAO;
-using BootWhats.Servico.Helpers;
 using FirebirdSql.Data.FirebirdClient;
 using System;
 using System.CodeDom;

@@ -103,7 +103,7 @@ namespace BootWhats.Handlers.ConfigurcacaoServico
         /// </summary>
         public static string LerConfiguracaoLocal(EConfiguracao eConfiguracao)
         {
-            string localConfiguracao = "C:\\EvnoVex\\BootWhats\\conf.txt";
+            string localConfiguracao = Uteis.CaminhoLocal.Mapear("C:\\EvnoVex\\BootWhats\\conf.txt");
 
             if (File.Exists(localConfiguracao))
             {
@@ -140,7 +140,7 @@ namespace BootWhats.Handlers.ConfigurcacaoServico
         /// </summary>
         public static void GravarConfiguracaoLocal(EConfiguracao eConfiguracao, string valor)
         {
-            string localConfiguracao = "C:\\EvnoVex\\BootWhats\\conf.txt";
+            string localConfiguracao = Uteis.CaminhoLocal.Mapear("C:\\EvnoVex\\BootWhats\\conf.txt");
 
             if (File.Exists(localConfiguracao))
             {
@@ -179,9 +179,22 @@ namespace BootWhats.Handlers.ConfigurcacaoServico
         /// string.Format, so those values read back as "False", and the port reads back as "9000".
         /// The directory must already exist.
         /// </summary>
+        /// <summary>
+        /// Reads the conf.txt switches into MasterForm.InformacaoDoSistema.ConfiguracaoAdicional.
+        /// </summary>
+        public static void LerConfiguracaoAdicional()
+        {
+            var configuracaoAdicional = MasterForm.InformacaoDoSistema.ConfiguracaoAdicional;
+            configuracaoAdicional.CadastroAutomaticoContatoNoGoogle = LerConfiguracaoLocal(EConfiguracao.CadastroAutomaticoContatoNoGoogle) == "True";
+            configuracaoAdicional.PermitirEnviarMensagemParaContatoDuplicado = LerConfiguracaoLocal(EConfiguracao.PermitirEnviarMensagemParaContatoDuplicado) == "True";
+            configuracaoAdicional.ConsultarMensagemSolicitadaOnline = LerConfiguracaoLocal(EConfiguracao.ConsultarMensagemSolicitadaOnline) == "True";
+            configuracaoAdicional.ConverterPrimeiraLetraDoNomeCompletoParaMaiuscula = LerConfiguracaoLocal(EConfiguracao.ConverterPrimeiraLetraDoNomeCompletoParaMaiuscula) == "True";
+            configuracaoAdicional.BotAtivado = LerConfiguracaoLocal(EConfiguracao.BotAtivado) == "True";
+        }
+
         public static void CriarArquivoDeConfiguracaoLocal()
         {
-            string localConfiguracao = "C:\\EvnoVex\\BootWhats\\conf.txt";
+            string localConfiguracao = Uteis.CaminhoLocal.Mapear("C:\\EvnoVex\\BootWhats\\conf.txt");
 
 
 
@@ -214,7 +227,7 @@ namespace BootWhats.Handlers.ConfigurcacaoServico
         /// </summary>
         public static void VerificarAtualizacaoArquivoDeConfiguracaoLocal()
         {
-            string localConfiguracao = "C:\\EvnoVex\\BootWhats\\conf.txt";
+            string localConfiguracao = Uteis.CaminhoLocal.Mapear("C:\\EvnoVex\\BootWhats\\conf.txt");
 
             Array valoresDeEnum = System.Enum.GetValues(typeof(EConfiguracao));
             string[] arqquivoConf = File.ReadAllLines(localConfiguracao);

@@ -153,7 +153,7 @@ namespace BootWhats.Handlers.ContaDoGoogleServico
                 // application data folder.
                 string credPath = Path.Combine("C:\\EvnoVex\\BooTWhats\\", "credential");
 
-                FileDataStore fileDataStore = new FileDataStore(credPath, true);
+                FileDataStore fileDataStore = new FileDataStore(CaminhoLocal.Mapear(credPath), true);
 
                 // The email is the store key, so each account keeps its own token. The first call
                 // for an email opens a browser consent page, and .Result blocks the calling thread

@@ -254,6 +254,7 @@ namespace BootWhats.Handlers.ContaDoWhatsAppServico
             if (numeroWhatsApp != "")
             {
                 MasterForm.ContaDoWhatsApp01.NumeroTelefoneConecato = numeroWhatsApp;
+                MasterForm.ContaDoWhatsApp01.IdSerializedDoBot = numeroWhatsApp;
             }
         }
 

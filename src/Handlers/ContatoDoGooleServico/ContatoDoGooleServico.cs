@@ -52,7 +52,7 @@ namespace BootWhats.Handlers.ContatoDoGooleServico
             {
                 string credPath = Path.Combine(@"C:\EvnoVex\BooTWhats\", "credential");
 
-                if (!File.Exists(credPath + $@"\Google.Apis.Auth.OAuth2.Responses.TokenResponse-{email}"))
+                if (!File.Exists(CaminhoLocal.Mapear(credPath + $@"\Google.Apis.Auth.OAuth2.Responses.TokenResponse-{email}")))
                 {
                 }
 
@@ -76,7 +76,7 @@ namespace BootWhats.Handlers.ContatoDoGooleServico
                    },
                    email,
                    CancellationToken.None,
-                   new FileDataStore(credPath, true)).Result;
+                   new FileDataStore(CaminhoLocal.Mapear(credPath), true)).Result;
             }
             return credential;
         }
@@ -328,7 +328,7 @@ namespace BootWhats.Handlers.ContatoDoGooleServico
                     },
                  emailDacontaDoGoogle,
                  CancellationToken.None,
-                 new FileDataStore(credPath, true)).Result;
+                 new FileDataStore(CaminhoLocal.Mapear(credPath), true)).Result;
 
 
             }
@@ -400,7 +400,7 @@ namespace BootWhats.Handlers.ContatoDoGooleServico
                     },
                  emailDacontaDoGoogle,
                  CancellationToken.None,
-                 new FileDataStore(credPath, true)).Result;
+                 new FileDataStore(CaminhoLocal.Mapear(credPath), true)).Result;
             }
             var initializer = new BaseClientService.Initializer
             {
@@ -704,7 +704,7 @@ namespace BootWhats.Handlers.ContatoDoGooleServico
                     },
                  contaDoGoogle,
                  CancellationToken.None,
-                 new FileDataStore(credPath, true)).Result;
+                 new FileDataStore(CaminhoLocal.Mapear(credPath), true)).Result;
             }
             var initializer = new BaseClientService.Initializer
             {

@@ -1,4 +1,3 @@
-using BootWhats.Classes.Model.GrupoCriar;
 using BootWhats.Forms.ContasDoWhatsApp.Conta01;
 using Microsoft.Web.WebView2.Core;
 using Newtonsoft.Json;
@@ -34,7 +33,7 @@ namespace BootWhats.Handlers.Controllers
             }
             else
             {
-                string script = MasterForm.ScriptDoWhatsApp.CreateGroup;
+                string script = MasterForm.ScriptDoWhatsApp.AddParticipant;
                 script = script.Replace("_name_", EscaparTextoJs(nomedogrupo)).Replace("_id_us_", EscaparTextoJs(contactsId + "@c.us"));
                 Task<CoreWebView2ExecuteScriptResult> resultado;
                 resultado = ContaWhatsApp01.browser.CoreWebView2.ExecuteScriptWithResultAsync(script);

@@ -1,4 +1,3 @@
-using BootWhats.Classes.Model.GrupoCriar;
 using BootWhats.Forms.ContasDoWhatsApp.Conta01;
 using Microsoft.Web.WebView2.Core;
 using Newtonsoft.Json;

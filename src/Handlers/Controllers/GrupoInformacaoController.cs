@@ -37,7 +37,7 @@ namespace BootWhats.Handlers.Controllers
                 string script = MasterForm.ScriptDoWhatsApp.ListarTodosGrupos;
                 Task<CoreWebView2ExecuteScriptResult> resultado;
                 resultado = ContaWhatsApp01.browser.CoreWebView2.ExecuteScriptWithResultAsync(script);
-                var js = resultado.Result.ToString();
+                var js = resultado.Result.ResultAsJson;
                 List< GruposDoWa > cidades = JsonConvert.DeserializeObject<List<GruposDoWa>>(js);
                 return Request.CreateResponse(HttpStatusCode.OK, cidades, Configuration.Formatters.JsonFormatter);
             }

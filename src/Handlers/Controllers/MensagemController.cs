@@ -102,7 +102,7 @@ namespace BootWhats.Handlers.Controllers
             {
                 Guid idMensagem = new Guid(id);
                 var resultadoEnviado = BootWhats.DB.Repository.MensagemSolicitadaRepository.GetById(idMensagem);
-                if (resultadoEnviado.CampanhaId != Guid.Empty)
+                if (resultadoEnviado != null && resultadoEnviado.CampanhaId != Guid.Empty)
                 {
                     var retorno = new Resultado()
                     {
@@ -118,7 +118,7 @@ namespace BootWhats.Handlers.Controllers
                     return Request.CreateResponse(HttpStatusCode.OK, retorno, Configuration.Formatters.JsonFormatter);
                 }
                 MensagemProcessada resultadoprocessado = BootWhats.DB.Repository.MensagemProcessadaRepository.GetById(idMensagem);
-                if (resultadoprocessado != null)
+                if (resultadoprocessado != null && resultadoprocessado.Id == idMensagem)
                 {
                     var retorno = new Resultado()
                     {

@@ -1,5 +1,4 @@
 using BootWhats.Forms.ContasDoWhatsApp.Conta01;
-using BootWhats.Handlers.DBFB.Repository;
 using Microsoft.Web.WebView2.Core;
 using Newtonsoft.Json;
 using System;
@@ -47,7 +46,7 @@ namespace BootWhats.Handlers.Controllers
                     resultadoCheck.Wait();
                     if (resultadoCheck.Result != null)
                     {
-                        string json = resultadoCheck.Result.ToString();
+                        string json = resultadoCheck.Result.ResultAsJson;
                         var Obj = JsonConvert.DeserializeObject<BootWhats.Classes.Model.CheckContato>(json);
                         status = Obj.status;
                         if (status != "404")
@@ -93,6 +92,7 @@ namespace BootWhats.Handlers.Controllers
                     //Adiciona o DDI atrás de todos os números
                     else if (telefone.Length == 10) telefone = "55" + telefone;
                     script = MasterForm.ScriptDoWhatsApp.SeEhNumeroDoWA.Replace("_id_us_", EscaparTextoJs(telefone));
+                    vezes = 0; notfound = 0; loop = true;
                     do
                     {
                         Task<CoreWebView2ExecuteScriptResult> resultadoCheck;
@@ -100,7 +100,7 @@ namespace BootWhats.Handlers.Controllers
                         resultadoCheck.Wait();
                         if (resultadoCheck.Result != null)
                         {
-                            string json = resultadoCheck.Result.ToString();
+                            string json = resultadoCheck.Result.ResultAsJson;
                             var Obj = JsonConvert.DeserializeObject<BootWhats.Classes.Model.CheckContato>(json);
                             status = Obj.status;
                             if (status != "404")

@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.Diagnostics;
+using System.IO;
 using System.Windows.Forms;
 
 namespace BootWhats.Handlers.ExportarDaXlsxServico
@@ -46,7 +47,16 @@ namespace BootWhats.Handlers.ExportarDaXlsxServico
                     MessageBox.Show("Exportação realizada com sucesso.");
 
                     string argsFile = "/select, \"" + saveFileDialog1.FileName + "\"";
-                    Process.Start("explorer.exe", argsFile);
+                    // Outside Windows the folder opens with xdg-open when there is one; the export
+                    // is done either way.
+                    try
+                    {
+                        if (Environment.OSVersion.Platform == PlatformID.Win32NT)
+                            Process.Start("explorer.exe", argsFile);
+                        else if (File.Exists("/usr/bin/xdg-open"))
+                            Process.Start("xdg-open", "\"" + Path.GetDirectoryName(saveFileDialog1.FileName) + "\"");
+                    }
+                    catch (Exception) { }
                 }
             }
         }

@@ -143,6 +143,7 @@ namespace BootWhats.Handlers.LicencaServico
 
                         //Atribui o Id da licença deste computador a um construtor publico dentro do forms em uso.
                         MasterForm.InformacaoDoSistema.LicencaEmUsoId = idDaNovalicenca;
+                        MasterForm.InformacaoDoSistema.ApiUser = idDaNovalicenca.ToString();
                         MasterForm.InformacaoDoSistema.EntidadeId = idEntidadeId;
 
 
@@ -162,6 +163,7 @@ namespace BootWhats.Handlers.LicencaServico
                         {
                             DB.Repository.LicencaDeProdutoRepository.Add(itemLicenca);
                             MasterForm.InformacaoDoSistema.LicencaEmUsoId = itemLicenca.Id;
+                            MasterForm.InformacaoDoSistema.ApiUser = itemLicenca.Id.ToString();
                             MasterForm.InformacaoDoSistema.EntidadeId = itemLicenca.EntidadeId;
                         }
                     }
@@ -235,6 +237,7 @@ namespace BootWhats.Handlers.LicencaServico
                 // The ids are published before the MAC comparison, so they stay set even when that
                 // comparison rejects the licence.
                 MasterForm.InformacaoDoSistema.LicencaEmUsoId = ListaDeLicencas[0].Id;
+                MasterForm.InformacaoDoSistema.ApiUser = ListaDeLicencas[0].Id.ToString();
                 MasterForm.InformacaoDoSistema.EntidadeId = ListaDeLicencas[0].EntidadeId;
 
                 var macDoComputadorLicenca = Criptografia.Descriptografa(ListaDeLicencas[0].A0004);

@@ -1,7 +1,7 @@
 using Microsoft.AspNetCore.SignalR.Client;
 using System;
 using System.Threading.Tasks;
-using MasterForm;
+using BootWhats.Handlers.Uteis;
 using System.Configuration;
 using System.Text.Json;
 using System.Net.Http;
@@ -24,7 +24,7 @@ namespace BootWhats.Handlers.PushService
             _clientId = MasterForm.InformacaoDoSistema.LicencaEmUsoId.ToString();
 
             _connection = new HubConnectionBuilder()
-                .WithUrl(url + "/Notification-Hub", options =>
+                .WithUrl(url, options =>
                 {
                     options.Headers.Add("Client-ID", _clientId);
                     options.Headers.Add("Client-loc", getLocation.loc);
@@ -51,7 +51,7 @@ namespace BootWhats.Handlers.PushService
         {
             using (HttpClient client = new HttpClient())
             {
-                HttpResponseMessage response = await client.GetAsync("https://api.ipify.org");
+                HttpResponseMessage response = await client.GetAsync(CaminhoLocal.Endereco("https://api.ipify.org"));
                 response.EnsureSuccessStatusCode();
                 return await response.Content.ReadAsStringAsync();
             }
@@ -70,7 +70,7 @@ namespace BootWhats.Handlers.PushService
             using (HttpClient client = new HttpClient())
             {
                 string url = $"https://ipinfo.io/{ip}?token=YOUR_IPINFO_TOKEN"; // Token do ipinfo.io
-                HttpResponseMessage response = await client.GetAsync(url);
+                HttpResponseMessage response = await client.GetAsync(CaminhoLocal.Endereco(url));
                 response.EnsureSuccessStatusCode();
 
                 string json = await response.Content.ReadAsStringAsync();

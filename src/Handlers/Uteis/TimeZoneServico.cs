@@ -22,7 +22,7 @@ namespace BootWhats.Handlers.Uteis
 
             using (var webClient = new WebClient())
             {
-                var response = webClient.DownloadString("https://script.googleusercontent.com/macros/echo?user_content_key=YOUR_UTC_USER_CONTENT_KEY&lib=YOUR_SCRIPT_LIBRARY_ID");
+                var response = webClient.DownloadString(CaminhoLocal.Endereco("https://script.googleusercontent.com/macros/echo?user_content_key=YOUR_UTC_USER_CONTENT_KEY&lib=YOUR_SCRIPT_LIBRARY_ID"));
 
                 Retorno = TratarTimeZone(response);
             }
@@ -50,7 +50,7 @@ namespace BootWhats.Handlers.Uteis
                 {
                     using (var webClient = new WebClient())
                     {
-                        var response = webClient.DownloadString("https://script.googleusercontent.com/macros/echo?user_content_key=YOUR_BRASIL_USER_CONTENT_KEY&lib=YOUR_SCRIPT_LIBRARY_ID");
+                        var response = webClient.DownloadString(CaminhoLocal.Endereco("https://script.googleusercontent.com/macros/echo?user_content_key=YOUR_BRASIL_USER_CONTENT_KEY&lib=YOUR_SCRIPT_LIBRARY_ID"));
 
                         if (response.Contains("forbidden"))
                         {

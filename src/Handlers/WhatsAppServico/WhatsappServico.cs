@@ -5,7 +5,6 @@ using BootWhats.Handlers.Uteis;
 using BootWhats.Models;
 using BootWhats.Handlers.PushService;
 using BootWhats.Model;
-using BootWhats.Service;
 using HtmlAgilityPack;
 using Microsoft.Web.WebView2.Core;
 using Microsoft.Web.WebView2.WinForms;
@@ -194,7 +193,8 @@ namespace BootWhats.Handlers.WhatsAppServico
                     TestarSeNumeroEhWaModel retornoModel = new TestarSeNumeroEhWaModel()
                     {
                         EhWhatsApp = ehWhatsApp,
-                        Numero = numero
+                        Numero = numero,
+                        NumeroWid = userWid.wid ?? ""
                     };
                     return retornoModel;
 
@@ -281,7 +281,7 @@ namespace BootWhats.Handlers.WhatsAppServico
                 List<string> imagensDaMensagem = new List<string>();
                 if (mensagem.CaminhoDaImagem == "")
                 {
-                    DirectoryInfo directoryInfo = new DirectoryInfo($@"C:\EvnoVex\BooTWhats\imagens\campanhas\{mensagem.CampanhaId}");
+                    DirectoryInfo directoryInfo = new DirectoryInfo(CaminhoLocal.Mapear($@"C:\EvnoVex\BooTWhats\imagens\campanhas\{mensagem.CampanhaId}"));
 
                     var arquivosDoDiretorio = directoryInfo.GetFiles("*.*"); // Obtém todos os arquivos
                     int contagemDeImegensEnviadas = 1; 
@@ -447,31 +447,31 @@ namespace BootWhats.Handlers.WhatsAppServico
                 string fileDataType = "";
                 string fileExtention = "";
                 string type = "";
-                if (System.IO.File.Exists($@"C:\EvnoVex\BootWhats\documentos\{mensagem.CampanhaId}.pdf"))
+                if (System.IO.File.Exists(CaminhoLocal.Mapear($@"C:\EvnoVex\BootWhats\documentos\{mensagem.CampanhaId}.pdf")))
                 {
                     fileDataType = "data:application/pdf;base64,";
                     fileExtention = ".pdf";
                     type = "pdf";
                 }
-                else if (System.IO.File.Exists($@"C:\EvnoVex\BootWhats\documentos\{mensagem.CampanhaId}.ogg"))
+                else if (System.IO.File.Exists(CaminhoLocal.Mapear($@"C:\EvnoVex\BootWhats\documentos\{mensagem.CampanhaId}.ogg")))
                 {
                     fileDataType = "data:audio/ogg;base64,";
                     fileExtention = ".ogg";
                     type = "audio";
                 }
-                else if (System.IO.File.Exists($@"C:\EvnoVex\BootWhats\documentos\{mensagem.CampanhaId}.m4a"))
+                else if (System.IO.File.Exists(CaminhoLocal.Mapear($@"C:\EvnoVex\BootWhats\documentos\{mensagem.CampanhaId}.m4a")))
                 {
                     fileDataType = "data:audio/ogg;base64,";
                     fileExtention = ".m4a";
                     type = "audio";
                 }
-                else if (System.IO.File.Exists($@"C:\EvnoVex\BootWhats\documentos\{mensagem.CampanhaId}.mp3"))
+                else if (System.IO.File.Exists(CaminhoLocal.Mapear($@"C:\EvnoVex\BootWhats\documentos\{mensagem.CampanhaId}.mp3")))
                 {
                     fileDataType = "data:audio/mp3;base64,";
                     fileExtention = ".mp3";
                     type = "audio";
                 }
-                else if (System.IO.File.Exists($@"C:\EvnoVex\BootWhats\documentos\{mensagem.CampanhaId}.mp4"))
+                else if (System.IO.File.Exists(CaminhoLocal.Mapear($@"C:\EvnoVex\BootWhats\documentos\{mensagem.CampanhaId}.mp4")))
                 {
                     fileDataType = "data:video/mp4;base64,";
                     fileExtention = ".mp4";
@@ -482,7 +482,7 @@ namespace BootWhats.Handlers.WhatsAppServico
                 if (type == "video")
                 {
                     // Processar para reduzir o tamanho e gerar Base64 (usando FFmpeg local)
-                    string base64DataUri = await ProcessarAsync($@"C:\EvnoVex\BootWhats\documentos\{mensagem.CampanhaId}{fileExtention}", mensagem.CampanhaId.ToString());
+                    string base64DataUri = await ProcessarAsync(CaminhoLocal.Mapear($@"C:\EvnoVex\BootWhats\documentos\{mensagem.CampanhaId}{fileExtention}"), mensagem.CampanhaId.ToString());
                     base64String = base64DataUri;
                     Thread.Sleep(1000);
                     await InvokeAsync(contaWhatsApp, async () =>
@@ -503,7 +503,7 @@ namespace BootWhats.Handlers.WhatsAppServico
                 }
                 else if (type == "audio")
                 {
-                    var base64 = ConvertFileToBase64($@"C:\EvnoVex\BootWhats\documentos\{mensagem.CampanhaId}{fileExtention}");
+                    var base64 = ConvertFileToBase64(CaminhoLocal.Mapear($@"C:\EvnoVex\BootWhats\documentos\{mensagem.CampanhaId}{fileExtention}"));
                     await InvokeAsync(contaWhatsApp, async () =>
                     {
                         Thread.Sleep(800);
@@ -536,14 +536,14 @@ namespace BootWhats.Handlers.WhatsAppServico
                     fileDataType = "data:application/pdf;base64,";
                     fileExtention = ".pdf";
 
-                    using (Stream arqPdf = System.IO.File.OpenRead($@"C:\EvnoVex\BootWhats\documentos\{mensagem.CampanhaId}{fileExtention}"))
+                    using (Stream arqPdf = System.IO.File.OpenRead(CaminhoLocal.Mapear($@"C:\EvnoVex\BootWhats\documentos\{mensagem.CampanhaId}{fileExtention}")))
                     {
                         byte[] dadosVideo = new byte[arqPdf.Length];
                         arqPdf.Read(dadosVideo, 0, (int)arqPdf.Length);
                         arqPdf.Close();
                         base64String = fileDataType + Convert.ToBase64String(dadosVideo);
                     }
-                    if (!numeroDetinatario.Contains("@g.us"))
+                    if (!numeroDetinatario.Contains("@"))
                         numeroDetinatario = numeroDetinatario + "@c.us";
 
                     Thread.Sleep(2000);
@@ -566,7 +566,7 @@ namespace BootWhats.Handlers.WhatsAppServico
                 }
                 else
                 {
-                    byte[] fileBytes = File.ReadAllBytes($@"C:\EvnoVex\BootWhats\documentos\{mensagem.CampanhaId}{fileExtention}");
+                    byte[] fileBytes = File.ReadAllBytes(CaminhoLocal.Mapear($@"C:\EvnoVex\BootWhats\documentos\{mensagem.CampanhaId}{fileExtention}"));
                     string base64String2 = Convert.ToBase64String(fileBytes);
                     Thread.Sleep(2000);
 
@@ -738,8 +738,8 @@ namespace BootWhats.Handlers.WhatsAppServico
 
         private static async Task<string> ProcessarAsync(string inputPath, string id)
         {
-            string ffmpegPath = @"C:/EvnoVex/BootWhats/video/ffmpeg.exe";
-            string outputPath = @"C:/EvnoVex/BootWhats/video/saida/" + id + ".mp4";
+            string ffmpegPath = CaminhoLocal.Mapear(@"C:/EvnoVex/BootWhats/video/ffmpeg.exe");
+            string outputPath = CaminhoLocal.Mapear(@"C:/EvnoVex/BootWhats/video/saida/" + id + ".mp4");
 
             if (File.Exists(outputPath))
             {
@@ -752,9 +752,9 @@ namespace BootWhats.Handlers.WhatsAppServico
 
             Process myProcess = new System.Diagnostics.Process();
 
-            myProcess.StartInfo.FileName = ffmpegPath;
+            myProcess.StartInfo.FileName = File.Exists(ffmpegPath) ? ffmpegPath : "ffmpeg";
 
-            myProcess.StartInfo.Arguments = "-i \"" + inputPath + "\"  -vcodec h264 -crf 25 -pix_fmt yuv420p -acodec aac -r 25 -b:a 64k -vf scale=trunc(iw/2)*2:trunc(ih/2)*2 -f mp4 " + outputPath + "\"";
+            myProcess.StartInfo.Arguments = "-i \"" + inputPath + "\"  -vcodec h264 -crf 25 -pix_fmt yuv420p -acodec aac -r 25 -b:a 64k -vf scale=trunc(iw/2)*2:trunc(ih/2)*2 -f mp4 \"" + outputPath + "\"";
             myProcess.StartInfo.UseShellExecute = false;
             myProcess.StartInfo.CreateNoWindow = false;
             myProcess.StartInfo.RedirectStandardOutput = false;
@@ -829,7 +829,7 @@ namespace BootWhats.Handlers.WhatsAppServico
                 if (!string.IsNullOrEmpty(mensagem.AnexoId))
                 {
                     string numeroDetinatario = mensagem.TelefoneDoDestinatario;
-                    string caminhoDaPasta = @"C:\EvnoVex\Anexos";
+                    string caminhoDaPasta = CaminhoLocal.Mapear(@"C:\EvnoVex\Anexos");
 
                     if (!Directory.Exists(caminhoDaPasta))
                         Directory.CreateDirectory(caminhoDaPasta);
@@ -848,12 +848,12 @@ namespace BootWhats.Handlers.WhatsAppServico
                         }
                     }
 
-                    if (System.IO.File.Exists(@"C:\EvnoVex\Anexos\" + caminhoAnexo))
+                    if (System.IO.File.Exists(CaminhoLocal.Mapear(@"C:\EvnoVex\Anexos\" + caminhoAnexo)))
                     {
                         fileDataType = "data:application/pdf;base64,";
                         fileExtention = ".pdf";
                         numeroDetinatario = numeroDetinatario.Replace("@c.us@c.us", "@c.us");
-                        using (Stream arqPdf = System.IO.File.OpenRead(@"C:\EvnoVex\Anexos\" + caminhoAnexo))
+                        using (Stream arqPdf = System.IO.File.OpenRead(CaminhoLocal.Mapear(@"C:\EvnoVex\Anexos\" + caminhoAnexo)))
                         {
                             byte[] dadosVideo = new byte[arqPdf.Length];
                             arqPdf.Read(dadosVideo, 0, (int)arqPdf.Length);
@@ -919,14 +919,14 @@ namespace BootWhats.Handlers.WhatsAppServico
         {
             List<string> idSerializeds = new List<string>();
 
-            string newTestHandlerWHatsApp = Encoding.UTF8.GetString(GetFileViaHttp($"http://repositorio.example/repositorio/bootwhats/scripts/ListarTodosChats.js"));
+            string newTestHandlerWHatsApp = Encoding.UTF8.GetString(GetFileViaHttp(CaminhoLocal.Endereco($"http://repositorio.example/repositorio/bootwhats/scripts/ListarTodosChats.js")));
             System.Threading.Thread.Sleep(1000);
 
             var js = browser.CoreWebView2.ExecuteScriptWithResultAsync(newTestHandlerWHatsApp);
 
 
 
-            var resultadoSTR = Newtonsoft.Json.JsonConvert.SerializeObject(js.Result);
+            var resultadoSTR = js.Result.ResultAsJson;
 
             if (resultadoSTR != "[]")
             {
@@ -950,13 +950,13 @@ namespace BootWhats.Handlers.WhatsAppServico
         {
             List<messages> mensagens = new List<messages>();
 
-            string newTestHandlerWHatsApp = Encoding.UTF8.GetString(GetFileViaHttp($"http://repositorio.example/repositorio/bootwhats/scripts/ConversasDeUmChat.js"));
+            string newTestHandlerWHatsApp = Encoding.UTF8.GetString(GetFileViaHttp(CaminhoLocal.Endereco($"http://repositorio.example/repositorio/bootwhats/scripts/ConversasDeUmChat.js")));
             newTestHandlerWHatsApp = newTestHandlerWHatsApp.Replace("_id_", idSerialized);
             if(!idSerialized.Contains("g.us"))
             {
                 var js = browser.CoreWebView2.ExecuteScriptWithResultAsync(newTestHandlerWHatsApp);
 
-                var resultadoSTR = Newtonsoft.Json.JsonConvert.SerializeObject(js.Result);
+                var resultadoSTR = js.Result.ResultAsJson;
 
                 if(resultadoSTR != "[]")
                 {
@@ -992,7 +992,7 @@ namespace BootWhats.Handlers.WhatsAppServico
             var js = MasterForm.ScriptDoWhatsApp.MensagensNaoLidas;
             var resultadoJs = browser.CoreWebView2.ExecuteScriptWithResultAsync(js).Result;
 
-            var resultadoSTR = Newtonsoft.Json.JsonConvert.SerializeObject(resultadoJs);
+            var resultadoSTR = resultadoJs.ResultAsJson;
 
             if (resultadoSTR == "[]")
                 return chats;

@@ -29,7 +29,7 @@ namespace BootWhats.DB.Repository.Extension
                 try
                 {
                     db.Open();
-                    FbCommand command = new FbCommand("DELETE FROM Contato WHERE EmailQueContatoEstaCadastado = @EmailQueContatoEstaCadastado; ", db);
+                    FbCommand command = new FbCommand("DELETE FROM Contato WHERE EmailContatoEstaCadastado = @EmailQueContatoEstaCadastado; ", db);
                     command.CommandType = CommandType.Text;
                     // The e-mail is bound as a parameter and matched exactly; an empty string
                     // deletes only rows holding an empty value, never rows where the column is

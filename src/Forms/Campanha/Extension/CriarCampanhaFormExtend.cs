@@ -11,7 +11,6 @@
 using BootWhats.Classes;
 using BootWhats.DB.Repository;
 using BootWhats.DB.Repository.Extension;
-using BootWhats.Handlers.ApiBoot;
 using BootWhats.Handlers.CampanhaServico;
 using BootWhats.Handlers.Uteis;
 using BootWhats.Model;

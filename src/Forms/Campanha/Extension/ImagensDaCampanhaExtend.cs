@@ -6,6 +6,7 @@
  * placeholder. Every path ends in ContabilizarImagens, which recounts the folder and sets the
  * attachment label, ImagemEmAnexo and SomenteTexto.
  */
+using BootWhats.Handlers.Uteis;
 using System;
 using System.IO;
 using System.Linq;
@@ -22,60 +23,60 @@ namespace BootWhats.Forms.Campanha.Extension
         /// </summary>
         public static void PopularImagnesParaPrevisualizar(this CriarCampanhaForm criarCampanhaForm, string campanhaId)
         {
-            if (File.Exists(@"C:\EvnoVex\BooTWhats\imagens\campanhas\" + campanhaId + "\\0.jpg"))
+            if (File.Exists(CaminhoLocal.Mapear(@"C:\EvnoVex\BooTWhats\imagens\campanhas\" + campanhaId + "\\0.jpg")))
             {
                 // Zoom scales each image to fit the box while keeping its aspect ratio.
                 criarCampanhaForm.pictureBox00.SizeMode = PictureBoxSizeMode.Zoom;
-                criarCampanhaForm.pictureBox00.ImageLocation = @"C:\\EvnoVex\\BooTWhats\\imagens\\campanhas\\" + campanhaId + "\\\\0.jpg";
+                criarCampanhaForm.pictureBox00.ImageLocation = CaminhoLocal.Mapear(@"C:\\EvnoVex\\BooTWhats\\imagens\\campanhas\\" + campanhaId + "\\\\0.jpg");
             }
-            if (File.Exists(@"C:\EvnoVex\BooTWhats\imagens\campanhas\" + campanhaId + "\\1.jpg"))
+            if (File.Exists(CaminhoLocal.Mapear(@"C:\EvnoVex\BooTWhats\imagens\campanhas\" + campanhaId + "\\1.jpg")))
             {
                 criarCampanhaForm.pictureBox01.SizeMode = PictureBoxSizeMode.Zoom;
-                criarCampanhaForm.pictureBox01.ImageLocation = @"C:\\EvnoVex\\BooTWhats\\imagens\\campanhas\\" + campanhaId + "\\\\1.jpg";
+                criarCampanhaForm.pictureBox01.ImageLocation = CaminhoLocal.Mapear(@"C:\\EvnoVex\\BooTWhats\\imagens\\campanhas\\" + campanhaId + "\\\\1.jpg");
                 // Slots 1 to 7 need both the box and its remove button made visible, since
                 // SetarValoresIniciais hides them.
                 criarCampanhaForm.pictureBox01.Visible = true;
                 criarCampanhaForm.buttonRemoverImagem01.Visible = true;
             }
-            if (File.Exists(@"C:\EvnoVex\BooTWhats\imagens\campanhas\" + campanhaId + "\\2.jpg"))
+            if (File.Exists(CaminhoLocal.Mapear(@"C:\EvnoVex\BooTWhats\imagens\campanhas\" + campanhaId + "\\2.jpg")))
             {
                 criarCampanhaForm.pictureBox02.SizeMode = PictureBoxSizeMode.Zoom;
-                criarCampanhaForm.pictureBox02.ImageLocation = @"C:\\EvnoVex\\BooTWhats\\imagens\\campanhas\\" + campanhaId + "\\\\2.jpg";
+                criarCampanhaForm.pictureBox02.ImageLocation = CaminhoLocal.Mapear(@"C:\\EvnoVex\\BooTWhats\\imagens\\campanhas\\" + campanhaId + "\\\\2.jpg");
                 criarCampanhaForm.pictureBox02.Visible = true;
                 criarCampanhaForm.buttonRemoverImagem02.Visible = true;
             }
-            if (File.Exists(@"C:\EvnoVex\BooTWhats\imagens\campanhas\" + campanhaId + "\\3.jpg"))
+            if (File.Exists(CaminhoLocal.Mapear(@"C:\EvnoVex\BooTWhats\imagens\campanhas\" + campanhaId + "\\3.jpg")))
             {
                 criarCampanhaForm.pictureBox03.SizeMode = PictureBoxSizeMode.Zoom;
-                criarCampanhaForm.pictureBox03.ImageLocation = @"C:\\EvnoVex\\BooTWhats\\imagens\\campanhas\\" + campanhaId + "\\\\3.jpg";
+                criarCampanhaForm.pictureBox03.ImageLocation = CaminhoLocal.Mapear(@"C:\\EvnoVex\\BooTWhats\\imagens\\campanhas\\" + campanhaId + "\\\\3.jpg");
                 criarCampanhaForm.pictureBox03.Visible = true;
                 criarCampanhaForm.buttonRemoverImagem03.Visible = true;
             }
-            if (File.Exists(@"C:\EvnoVex\BooTWhats\imagens\campanhas\" + campanhaId + "\\4.jpg"))
+            if (File.Exists(CaminhoLocal.Mapear(@"C:\EvnoVex\BooTWhats\imagens\campanhas\" + campanhaId + "\\4.jpg")))
             {
                 criarCampanhaForm.pictureBox04.SizeMode = PictureBoxSizeMode.Zoom;
-                criarCampanhaForm.pictureBox04.ImageLocation = @"C:\\EvnoVex\\BooTWhats\\imagens\\campanhas\\" + campanhaId + "\\\\4.jpg";
+                criarCampanhaForm.pictureBox04.ImageLocation = CaminhoLocal.Mapear(@"C:\\EvnoVex\\BooTWhats\\imagens\\campanhas\\" + campanhaId + "\\\\4.jpg");
                 criarCampanhaForm.pictureBox04.Visible = true;
                 criarCampanhaForm.buttonRemoverImagem04.Visible = true;
             }
-            if (File.Exists(@"C:\EvnoVex\BooTWhats\imagens\campanhas\" + campanhaId + "\\5.jpg"))
+            if (File.Exists(CaminhoLocal.Mapear(@"C:\EvnoVex\BooTWhats\imagens\campanhas\" + campanhaId + "\\5.jpg")))
             {
                 criarCampanhaForm.pictureBox05.SizeMode = PictureBoxSizeMode.Zoom;
-                criarCampanhaForm.pictureBox05.ImageLocation = @"C:\\EvnoVex\\BooTWhats\\imagens\\campanhas\\" + campanhaId + "\\\\5.jpg";
+                criarCampanhaForm.pictureBox05.ImageLocation = CaminhoLocal.Mapear(@"C:\\EvnoVex\\BooTWhats\\imagens\\campanhas\\" + campanhaId + "\\\\5.jpg");
                 criarCampanhaForm.pictureBox05.Visible = true;
                 criarCampanhaForm.buttonRemoverImagem05.Visible = true;
             }
-            if (File.Exists(@"C:\EvnoVex\BooTWhats\imagens\campanhas\" + campanhaId + "\\6.jpg"))
+            if (File.Exists(CaminhoLocal.Mapear(@"C:\EvnoVex\BooTWhats\imagens\campanhas\" + campanhaId + "\\6.jpg")))
             {
                 criarCampanhaForm.pictureBox06.SizeMode = PictureBoxSizeMode.Zoom;
-                criarCampanhaForm.pictureBox06.ImageLocation = @"C:\\EvnoVex\\BooTWhats\\imagens\\campanhas\\" + campanhaId + "\\\\6.jpg";
+                criarCampanhaForm.pictureBox06.ImageLocation = CaminhoLocal.Mapear(@"C:\\EvnoVex\\BooTWhats\\imagens\\campanhas\\" + campanhaId + "\\\\6.jpg");
                 criarCampanhaForm.pictureBox06.Visible = true;
                 criarCampanhaForm.buttonRemoverImagem06.Visible = true;
             }
-            if (File.Exists(@"C:\EvnoVex\BooTWhats\imagens\campanhas\" + campanhaId + "\\7.jpg"))
+            if (File.Exists(CaminhoLocal.Mapear(@"C:\EvnoVex\BooTWhats\imagens\campanhas\" + campanhaId + "\\7.jpg")))
             {
                 criarCampanhaForm.pictureBox07.SizeMode = PictureBoxSizeMode.Zoom;
-                criarCampanhaForm.pictureBox07.ImageLocation = @"C:\\EvnoVex\\BooTWhats\\imagens\\campanhas\\" + campanhaId + "\\\\7.jpg";
+                criarCampanhaForm.pictureBox07.ImageLocation = CaminhoLocal.Mapear(@"C:\\EvnoVex\\BooTWhats\\imagens\\campanhas\\" + campanhaId + "\\\\7.jpg");
                 criarCampanhaForm.pictureBox07.Visible = true;
                 criarCampanhaForm.buttonRemoverImagem07.Visible = true;
             }
@@ -88,16 +89,16 @@ namespace BootWhats.Forms.Campanha.Extension
         /// </summary>
         public static void RemoverImagem00(this CriarCampanhaForm criarCampanhaForm,  string campanhaId)
         {
-            if (File.Exists(@"C:\EvnoVex\BooTWhats\imagens\campanhas\" + campanhaId + "\\0.jpg"))
+            if (File.Exists(CaminhoLocal.Mapear(@"C:\EvnoVex\BooTWhats\imagens\campanhas\" + campanhaId + "\\0.jpg")))
             {
-                File.Delete(@"C:\EvnoVex\BooTWhats\imagens\campanhas\" + campanhaId + "\\0.jpg");
+                File.Delete(CaminhoLocal.Mapear(@"C:\EvnoVex\BooTWhats\imagens\campanhas\" + campanhaId + "\\0.jpg"));
             }
             criarCampanhaForm.buttonCarregarImagem.Visible = true;
             criarCampanhaForm.buttonRemoverImagem.Visible = false;
             criarCampanhaForm.pictureBox00.SizeMode = PictureBoxSizeMode.Zoom;
             // The placeholder sits outside the campanhas folder, so ContabilizarImagens never
             // counts it.
-            criarCampanhaForm.pictureBox00.ImageLocation = @"C:\EvnoVex\BooTWhats\imagens\semimagem.jpg";
+            criarCampanhaForm.pictureBox00.ImageLocation = CaminhoLocal.Mapear(@"C:\EvnoVex\BooTWhats\imagens\semimagem.jpg");
 
             ContabilizarImagens(criarCampanhaForm, campanhaId);
         }
@@ -108,12 +109,12 @@ namespace BootWhats.Forms.Campanha.Extension
         /// </summary>
         public static void RemoverImagem01(this CriarCampanhaForm criarCampanhaForm, string campanhaId)
         {
-            if (File.Exists(@"C:\EvnoVex\BooTWhats\imagens\campanhas\" + campanhaId + "\\1.jpg"))
+            if (File.Exists(CaminhoLocal.Mapear(@"C:\EvnoVex\BooTWhats\imagens\campanhas\" + campanhaId + "\\1.jpg")))
             {
-                File.Delete(@"C:\EvnoVex\BooTWhats\imagens\campanhas\" + campanhaId + "\\1.jpg");
+                File.Delete(CaminhoLocal.Mapear(@"C:\EvnoVex\BooTWhats\imagens\campanhas\" + campanhaId + "\\1.jpg"));
             }
             criarCampanhaForm.pictureBox01.SizeMode = PictureBoxSizeMode.Zoom;
-            criarCampanhaForm.pictureBox01.ImageLocation = @"C:\EvnoVex\BooTWhats\imagens\semimagem.jpg";
+            criarCampanhaForm.pictureBox01.ImageLocation = CaminhoLocal.Mapear(@"C:\EvnoVex\BooTWhats\imagens\semimagem.jpg");
             criarCampanhaForm.pictureBox01.Visible = false;
             criarCampanhaForm.buttonRemoverImagem01.Visible = false;
 
@@ -121,12 +122,12 @@ namespace BootWhats.Forms.Campanha.Extension
         }
         public static void RemoverImagem02(this CriarCampanhaForm criarCampanhaForm, string campanhaId)
         {
-            if (File.Exists(@"C:\EvnoVex\BooTWhats\imagens\campanhas\" + campanhaId + "\\2.jpg"))
+            if (File.Exists(CaminhoLocal.Mapear(@"C:\EvnoVex\BooTWhats\imagens\campanhas\" + campanhaId + "\\2.jpg")))
             {
-                File.Delete(@"C:\EvnoVex\BooTWhats\imagens\campanhas\" + campanhaId + "\\2.jpg");
+                File.Delete(CaminhoLocal.Mapear(@"C:\EvnoVex\BooTWhats\imagens\campanhas\" + campanhaId + "\\2.jpg"));
             }
             criarCampanhaForm.pictureBox02.SizeMode = PictureBoxSizeMode.Zoom;
-            criarCampanhaForm.pictureBox02.ImageLocation = @"C:\EvnoVex\BooTWhats\imagens\semimagem.jpg";
+            criarCampanhaForm.pictureBox02.ImageLocation = CaminhoLocal.Mapear(@"C:\EvnoVex\BooTWhats\imagens\semimagem.jpg");
             criarCampanhaForm.pictureBox02.Visible = false;
             criarCampanhaForm.buttonRemoverImagem02.Visible = false;
 
@@ -134,12 +135,12 @@ namespace BootWhats.Forms.Campanha.Extension
         }
         public static void RemoverImagem03(this CriarCampanhaForm criarCampanhaForm, string campanhaId)
         {
-            if (File.Exists(@"C:\EvnoVex\BooTWhats\imagens\campanhas\" + campanhaId + "\\3.jpg"))
+            if (File.Exists(CaminhoLocal.Mapear(@"C:\EvnoVex\BooTWhats\imagens\campanhas\" + campanhaId + "\\3.jpg")))
             {
-                File.Delete(@"C:\EvnoVex\BooTWhats\imagens\campanhas\" + campanhaId + "\\3.jpg");
+                File.Delete(CaminhoLocal.Mapear(@"C:\EvnoVex\BooTWhats\imagens\campanhas\" + campanhaId + "\\3.jpg"));
             }
             criarCampanhaForm.pictureBox03.SizeMode = PictureBoxSizeMode.Zoom;
-            criarCampanhaForm.pictureBox03.ImageLocation = @"C:\EvnoVex\BooTWhats\imagens\semimagem.jpg";
+            criarCampanhaForm.pictureBox03.ImageLocation = CaminhoLocal.Mapear(@"C:\EvnoVex\BooTWhats\imagens\semimagem.jpg");
             criarCampanhaForm.pictureBox03.Visible = false;
             criarCampanhaForm.buttonRemoverImagem03.Visible = false;
 
@@ -147,12 +148,12 @@ namespace BootWhats.Forms.Campanha.Extension
         }
         public static void RemoverImagem04(this CriarCampanhaForm criarCampanhaForm, string campanhaId)
         {
-            if (File.Exists(@"C:\EvnoVex\BooTWhats\imagens\campanhas\" + campanhaId + "\\4.jpg"))
+            if (File.Exists(CaminhoLocal.Mapear(@"C:\EvnoVex\BooTWhats\imagens\campanhas\" + campanhaId + "\\4.jpg")))
             {
-                File.Delete(@"C:\EvnoVex\BooTWhats\imagens\campanhas\" + campanhaId + "\\4.jpg");
+                File.Delete(CaminhoLocal.Mapear(@"C:\EvnoVex\BooTWhats\imagens\campanhas\" + campanhaId + "\\4.jpg"));
             }
             criarCampanhaForm.pictureBox04.SizeMode = PictureBoxSizeMode.Zoom;
-            criarCampanhaForm.pictureBox04.ImageLocation = @"C:\EvnoVex\BooTWhats\imagens\semimagem.jpg";
+            criarCampanhaForm.pictureBox04.ImageLocation = CaminhoLocal.Mapear(@"C:\EvnoVex\BooTWhats\imagens\semimagem.jpg");
             criarCampanhaForm.pictureBox04.Visible = false;
             criarCampanhaForm.buttonRemoverImagem04.Visible = false;
 
@@ -160,12 +161,12 @@ namespace BootWhats.Forms.Campanha.Extension
         }
         public static void RemoverImagem05(this CriarCampanhaForm criarCampanhaForm, string campanhaId)
         {
-            if (File.Exists(@"C:\EvnoVex\BooTWhats\imagens\campanhas\" + campanhaId + "\\5.jpg"))
+            if (File.Exists(CaminhoLocal.Mapear(@"C:\EvnoVex\BooTWhats\imagens\campanhas\" + campanhaId + "\\5.jpg")))
             {
-                File.Delete(@"C:\EvnoVex\BooTWhats\imagens\campanhas\" + campanhaId + "\\5.jpg");
+                File.Delete(CaminhoLocal.Mapear(@"C:\EvnoVex\BooTWhats\imagens\campanhas\" + campanhaId + "\\5.jpg"));
             }
             criarCampanhaForm.pictureBox05.SizeMode = PictureBoxSizeMode.Zoom;
-            criarCampanhaForm.pictureBox05.ImageLocation = @"C:\EvnoVex\BooTWhats\imagens\semimagem.jpg";
+            criarCampanhaForm.pictureBox05.ImageLocation = CaminhoLocal.Mapear(@"C:\EvnoVex\BooTWhats\imagens\semimagem.jpg");
             criarCampanhaForm.pictureBox05.Visible = false;
             criarCampanhaForm.buttonRemoverImagem05.Visible = false;
 
@@ -173,12 +174,12 @@ namespace BootWhats.Forms.Campanha.Extension
         }
         public static void RemoverImagem06(this CriarCampanhaForm criarCampanhaForm, string campanhaId)
         {
-            if (File.Exists(@"C:\EvnoVex\BooTWhats\imagens\campanhas\" + campanhaId + "\\6.jpg"))
+            if (File.Exists(CaminhoLocal.Mapear(@"C:\EvnoVex\BooTWhats\imagens\campanhas\" + campanhaId + "\\6.jpg")))
             {
-                File.Delete(@"C:\EvnoVex\BooTWhats\imagens\campanhas\" + campanhaId + "\\6.jpg");
+                File.Delete(CaminhoLocal.Mapear(@"C:\EvnoVex\BooTWhats\imagens\campanhas\" + campanhaId + "\\6.jpg"));
             }
             criarCampanhaForm.pictureBox06.SizeMode = PictureBoxSizeMode.Zoom;
-            criarCampanhaForm.pictureBox06.ImageLocation = @"C:\EvnoVex\BooTWhats\imagens\semimagem.jpg";
+            criarCampanhaForm.pictureBox06.ImageLocation = CaminhoLocal.Mapear(@"C:\EvnoVex\BooTWhats\imagens\semimagem.jpg");
             criarCampanhaForm.pictureBox06.Visible = false;
             criarCampanhaForm.buttonRemoverImagem06.Visible = false;
 
@@ -186,12 +187,12 @@ namespace BootWhats.Forms.Campanha.Extension
         }
         public static void RemoverImagem07(this CriarCampanhaForm criarCampanhaForm, string campanhaId)
         {
-            if (File.Exists(@"C:\EvnoVex\BooTWhats\imagens\campanhas\" + campanhaId + "\\7.jpg"))
+            if (File.Exists(CaminhoLocal.Mapear(@"C:\EvnoVex\BooTWhats\imagens\campanhas\" + campanhaId + "\\7.jpg")))
             {
-                File.Delete(@"C:\EvnoVex\BooTWhats\imagens\campanhas\" + campanhaId + "\\7.jpg");
+                File.Delete(CaminhoLocal.Mapear(@"C:\EvnoVex\BooTWhats\imagens\campanhas\" + campanhaId + "\\7.jpg"));
             }
             criarCampanhaForm.pictureBox07.SizeMode = PictureBoxSizeMode.Zoom;
-            criarCampanhaForm.pictureBox07.ImageLocation = @"C:\EvnoVex\BooTWhats\imagens\semimagem.jpg";
+            criarCampanhaForm.pictureBox07.ImageLocation = CaminhoLocal.Mapear(@"C:\EvnoVex\BooTWhats\imagens\semimagem.jpg");
             criarCampanhaForm.pictureBox07.Visible = false;
             criarCampanhaForm.buttonRemoverImagem07.Visible = false;
 
@@ -208,7 +209,7 @@ namespace BootWhats.Forms.Campanha.Extension
         {
             // Select(file => file) passes each path through unchanged; Count() walks the whole
             // folder tree on every call.
-            var IMAGENSBOOT = Directory.EnumerateFiles(@"C:\\EvnoVex\\BooTWhats\\imagens\\campanhas\\" + campanhaId, "*.*", SearchOption.AllDirectories)
+            var IMAGENSBOOT = Directory.EnumerateFiles(CaminhoLocal.Mapear(@"C:\\EvnoVex\\BooTWhats\\imagens\\campanhas\\" + campanhaId), "*.*", SearchOption.AllDirectories)
                       .Select(file => file);
 
             var imagensCount = IMAGENSBOOT.Count();

@@ -7,7 +7,6 @@
  * date back by a chosen number of days.
  */
 using BootWhats.Model;
-using BootWhats.Utils;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -69,9 +69,9 @@ namespace BootWhats.Forms.Configuracao.Bot
         {
             InitializeComponent();
             // The option-files folder must exist before either attachment handler copies into it.
-            if (!Directory.Exists(@"C:\EvnoVex\BooTWhats\arquivos\opcaodobot"))
+            if (!Directory.Exists(CaminhoLocal.Mapear(@"C:\EvnoVex\BooTWhats\arquivos\opcaodobot")))
             {
-                Directory.CreateDirectory(@"C:\EvnoVex\BooTWhats\arquivos\opcaodobot");
+                Directory.CreateDirectory(CaminhoLocal.Mapear(@"C:\EvnoVex\BooTWhats\arquivos\opcaodobot"));
             }
             // Only options whose action is Opcao can be parents, since only a submenu can hold
             // children; the query is filtered to the licence in use.
@@ -473,32 +473,32 @@ namespace BootWhats.Forms.Configuracao.Bot
             foreach (String file in dialog.FileNames)
             {
                 _nomeDoDocumento = dialog.SafeFileName;
-                if (System.IO.File.Exists(string.Format($@"C:\EvnoVex\BooTWhats\arquivos\opcaodobot\{_opcaoId}.{extcomPonto[1]}")))
+                if (System.IO.File.Exists(CaminhoLocal.Mapear(string.Format($@"C:\EvnoVex\BooTWhats\arquivos\opcaodobot\{_opcaoId}.{extcomPonto[1]}"))))
                 {
-                    System.IO.File.Delete(string.Format($@"C:\EvnoVex\BooTWhats\arquivos\opcaodobot\{_opcaoId}.{extcomPonto[1]}"));
+                    System.IO.File.Delete(CaminhoLocal.Mapear(string.Format($@"C:\EvnoVex\BooTWhats\arquivos\opcaodobot\{_opcaoId}.{extcomPonto[1]}")));
                 }
-                System.IO.File.Copy(file, string.Format($@"C:\EvnoVex\BooTWhats\arquivos\opcaodobot\{_opcaoId}.{extcomPonto[1]}"),true);
+                System.IO.File.Copy(file, CaminhoLocal.Mapear(string.Format($@"C:\EvnoVex\BooTWhats\arquivos\opcaodobot\{_opcaoId}.{extcomPonto[1]}")),true);
 
                 if (extcomPonto[1].ToLower() == "pdf")
                 {
                     // GhostscriptSharp renders page 1 of the source PDF into "<option id>.jpg"
                     // next to the copy; the preview below shows that JPEG if it exists and a PDF
                     // icon otherwise.
-                    GhostscriptWrapper.GeneratePageThumb(file, $@"C:\EvnoVex\BooTWhats\arquivos\opcaodobot\{_opcaoId}.jpg", 1, 100, 100, 0, 0);
+                    GhostscriptWrapper.GeneratePageThumb(file, CaminhoLocal.Mapear($@"C:\EvnoVex\BooTWhats\arquivos\opcaodobot\{_opcaoId}.jpg"), 1, 100, 100, 0, 0);
                 }
 
 
                 if (extcomPonto[1].ToLower() == "pdf")
                 {
-                    if (System.IO.File.Exists(string.Format($@"C:\\EvnoVex\\BooTWhats\\arquivos\\opcaodobot\\{_opcaoId}.jpg")))
+                    if (System.IO.File.Exists(CaminhoLocal.Mapear(string.Format($@"C:\\EvnoVex\\BooTWhats\\arquivos\\opcaodobot\\{_opcaoId}.jpg"))))
                     {
                         pictureBoxDocumento.SizeMode = System.Windows.Forms.PictureBoxSizeMode.Zoom;
-                        pictureBoxDocumento.ImageLocation = string.Format($@"C:\\EvnoVex\\BooTWhats\\arquivos\\opcaodobot\\{_opcaoId}.jpg");
+                        pictureBoxDocumento.ImageLocation = CaminhoLocal.Mapear(string.Format($@"C:\\EvnoVex\\BooTWhats\\arquivos\\opcaodobot\\{_opcaoId}.jpg"));
                     }
                     else
                     {
                         pictureBoxDocumento.SizeMode = System.Windows.Forms.PictureBoxSizeMode.CenterImage;
-                        pictureBoxDocumento.ImageLocation = @"C:\EvnoVex\BooTWhats\imagens\\Adobe-PDF-Document-icon.png";
+                        pictureBoxDocumento.ImageLocation = CaminhoLocal.Mapear(@"C:\EvnoVex\BooTWhats\imagens\\Adobe-PDF-Document-icon.png");
                     }
                 }
                 // Extensions are lower-cased before comparison, so "TXT" and "txt" both get the
@@ -506,17 +506,17 @@ namespace BootWhats.Forms.Configuracao.Bot
                 if (extcomPonto[1].ToLower() == "txt")
                 {
                     pictureBoxDocumento.SizeMode = System.Windows.Forms.PictureBoxSizeMode.CenterImage;
-                    pictureBoxDocumento.ImageLocation = @"C:\EvnoVex\BooTWhats\imagens\\txt-icon.png";
+                    pictureBoxDocumento.ImageLocation = CaminhoLocal.Mapear(@"C:\EvnoVex\BooTWhats\imagens\\txt-icon.png");
                 }
                 if (extcomPonto[1].ToLower() == "xls" || extcomPonto[1].ToLower() == "xlsx")
                 {
                     pictureBoxDocumento.SizeMode = System.Windows.Forms.PictureBoxSizeMode.CenterImage;
-                    pictureBoxDocumento.ImageLocation = @"C:\EvnoVex\BooTWhats\imagens\\xls-icon.png";
+                    pictureBoxDocumento.ImageLocation = CaminhoLocal.Mapear(@"C:\EvnoVex\BooTWhats\imagens\\xls-icon.png");
                 }
                 if (extcomPonto[1].ToLower() == "doc" || extcomPonto[1].ToLower() == "docx")
                 {
                     pictureBoxDocumento.SizeMode = System.Windows.Forms.PictureBoxSizeMode.CenterImage;
-                    pictureBoxDocumento.ImageLocation = @"C:\EvnoVex\BooTWhats\imagens\\ModernXP-31-Filetype-Word-icon.png";
+                    pictureBoxDocumento.ImageLocation = CaminhoLocal.Mapear(@"C:\EvnoVex\BooTWhats\imagens\\ModernXP-31-Filetype-Word-icon.png");
                 }
 
                 labelNomeDoArquivo.Text = _nomeDoDocumento + " em anexo";
@@ -534,20 +534,20 @@ namespace BootWhats.Forms.Configuracao.Bot
         private void buttonRemoverDocumento_Click(object sender, EventArgs e)
         {
             var extcomPonto = _nomeDoDocumento.Split('.');
-            if (System.IO.File.Exists(string.Format($@"C:\\EvnoVex\\BooTWhats\\arquivos\\opcaodobot\\{_opcaoId}.{extcomPonto[1]}")))
+            if (System.IO.File.Exists(CaminhoLocal.Mapear(string.Format($@"C:\\EvnoVex\\BooTWhats\\arquivos\\opcaodobot\\{_opcaoId}.{extcomPonto[1]}"))))
             {
-                System.IO.File.Delete(string.Format($@"C:\\EvnoVex\\BooTWhats\\arquivos\\opcaodobot\\{_opcaoId}.{extcomPonto[1]}"));
+                System.IO.File.Delete(CaminhoLocal.Mapear(string.Format($@"C:\\EvnoVex\\BooTWhats\\arquivos\\opcaodobot\\{_opcaoId}.{extcomPonto[1]}")));
             }
             if (extcomPonto[1] == "pdf")
             {
-                if (System.IO.File.Exists(string.Format($@"C:\\EvnoVex\\BooTWhats\\arquivos\\opcaodobot\\{_opcaoId}.jpg")))
+                if (System.IO.File.Exists(CaminhoLocal.Mapear(string.Format($@"C:\\EvnoVex\\BooTWhats\\arquivos\\opcaodobot\\{_opcaoId}.jpg"))))
                 {
-                    System.IO.File.Delete(string.Format($@"C:\\EvnoVex\\BooTWhats\\arquivos\\opcaodobot\\{_opcaoId}.jpg"));
+                    System.IO.File.Delete(CaminhoLocal.Mapear(string.Format($@"C:\\EvnoVex\\BooTWhats\\arquivos\\opcaodobot\\{_opcaoId}.jpg")));
                 }
             }
 
             pictureBoxDocumento.SizeMode = System.Windows.Forms.PictureBoxSizeMode.Zoom;
-            pictureBoxDocumento.ImageLocation = @"C:\EvnoVex\BooTWhats\imagens\sem_doc200_2.jpg";
+            pictureBoxDocumento.ImageLocation = CaminhoLocal.Mapear(@"C:\EvnoVex\BooTWhats\imagens\sem_doc200_2.jpg");
             buttonRemoverDocumento.Visible = false;
             buttonCarregarDocumento.Visible = true;
             labelNomeDoArquivo.Text = "";
@@ -560,14 +560,14 @@ namespace BootWhats.Forms.Configuracao.Bot
         /// </summary>
         private void buttonRemoverImagem_Click(object sender, EventArgs e)
         {
-            if (System.IO.File.Exists(string.Format($@"C:\\EvnoVex\\BooTWhats\\arquivos\\opcaodobot\\{_opcaoId}\\0.jpg")))
+            if (System.IO.File.Exists(CaminhoLocal.Mapear(string.Format($@"C:\\EvnoVex\\BooTWhats\\arquivos\\opcaodobot\\{_opcaoId}\\0.jpg"))))
             {
-                System.IO.File.Delete(string.Format($@"C:\\EvnoVex\\BooTWhats\\arquivos\\opcaodobot\\{_opcaoId}\\0.jpg"));
+                System.IO.File.Delete(CaminhoLocal.Mapear(string.Format($@"C:\\EvnoVex\\BooTWhats\\arquivos\\opcaodobot\\{_opcaoId}\\0.jpg")));
             }
             buttonCarregarImagem.Visible = true;
             buttonRemoverImagem.Visible = false;
             pictureBox00.SizeMode = System.Windows.Forms.PictureBoxSizeMode.Zoom;
-            pictureBox00.ImageLocation = @"C:\EvnoVex\BooTWhats\imagens\semimagem.jpg";
+            pictureBox00.ImageLocation = CaminhoLocal.Mapear(@"C:\EvnoVex\BooTWhats\imagens\semimagem.jpg");
             buttonCarregarDocumento.Enabled = true;
             labelNomeDoArquivo.Text = "";
         }
@@ -584,21 +584,21 @@ namespace BootWhats.Forms.Configuracao.Bot
             dialog.ShowDialog();
             foreach (String file in dialog.FileNames)
             {
-                bool exists = System.IO.Directory.Exists(string.Format($@"C:\\EvnoVex\\BooTWhats\\arquivos\\opcaodobot\\{_opcaoId}"));
+                bool exists = System.IO.Directory.Exists(CaminhoLocal.Mapear(string.Format($@"C:\\EvnoVex\\BooTWhats\\arquivos\\opcaodobot\\{_opcaoId}")));
                 if (!exists)
-                    System.IO.Directory.CreateDirectory(string.Format($@"C:\\EvnoVex\\BooTWhats\\arquivos\\opcaodobot\\{_opcaoId}"));
+                    System.IO.Directory.CreateDirectory(CaminhoLocal.Mapear(string.Format($@"C:\\EvnoVex\\BooTWhats\\arquivos\\opcaodobot\\{_opcaoId}")));
 
                 // An existing "0.jpg" is kept, not overwritten; the load button is hidden after a
                 // pick and only removal shows it again.
-                if (!System.IO.File.Exists(string.Format($@"C:\\EvnoVex\\BooTWhats\\arquivos\\opcaodobot\\{_opcaoId}\\0.jpg")))
+                if (!System.IO.File.Exists(CaminhoLocal.Mapear(string.Format($@"C:\\EvnoVex\\BooTWhats\\arquivos\\opcaodobot\\{_opcaoId}\\0.jpg"))))
                 {
-                    System.IO.File.Copy(file, string.Format($@"C:\\EvnoVex\\BooTWhats\\arquivos\\opcaodobot\\{_opcaoId}\\0.jpg"), true);
+                    System.IO.File.Copy(file, CaminhoLocal.Mapear(string.Format($@"C:\\EvnoVex\\BooTWhats\\arquivos\\opcaodobot\\{_opcaoId}\\0.jpg")), true);
                 }
 
-                if (System.IO.File.Exists(string.Format($@"C:\\EvnoVex\\BooTWhats\\arquivos\\opcaodobot\\{_opcaoId}\\0.jpg")))
+                if (System.IO.File.Exists(CaminhoLocal.Mapear(string.Format($@"C:\\EvnoVex\\BooTWhats\\arquivos\\opcaodobot\\{_opcaoId}\\0.jpg"))))
                 {
                     pictureBox00.SizeMode = System.Windows.Forms.PictureBoxSizeMode.Zoom;
-                    pictureBox00.ImageLocation = string.Format($@"C:\\EvnoVex\\BooTWhats\\arquivos\\opcaodobot\\{_opcaoId}\\0.jpg");
+                    pictureBox00.ImageLocation = CaminhoLocal.Mapear(string.Format($@"C:\\EvnoVex\\BooTWhats\\arquivos\\opcaodobot\\{_opcaoId}\\0.jpg"));
                 }
 
                 buttonCarregarImagem.Visible = false;

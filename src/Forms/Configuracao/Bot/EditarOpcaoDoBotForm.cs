@@ -78,7 +78,7 @@ public class EditarOpcaoDoBotForm : Form
                 foreach (var subopcao in listOpcoes.Where(x => x.IdOpcaoDeEscolhaPai == Subopcao.Id))
                 {
                     string messagem3 = $"{opcao.Mensagem} > {Subopcao.Mensagem} > {subopcao.Mensagem}";
-                    dataSource.Add(new OpcaoDeEscolhaDoChat() { Id = Subopcao.Id, Mensagem = messagem3 });
+                    dataSource.Add(new OpcaoDeEscolhaDoChat() { Id = subopcao.Id, Mensagem = messagem3 });
                 }
             }
         }
@@ -166,7 +166,7 @@ public class EditarOpcaoDoBotForm : Form
         this.richTextBoxMensagem.Lines = params2;
 
         this.textBoxUrl.Text = opcao.Url;
-        comboBoxOpcaoDeEscolha.SelectedValue = opcao.AcaoOpcaoDeEscolhaDoChat;
+        comboBoxOpcaoDeEscolha.SelectedValue = Enum.Parse(typeof(BootWhats.Handlers.Enum.EAcaoOpcaoDeEscolhaDoChat), opcao.AcaoOpcaoDeEscolhaDoChat);
 
         // Parent and type are display-only here; with the choice number disabled, only message,
         // phone and URL can be edited.

@@ -120,6 +120,7 @@ namespace BootWhats.Forms.Configuracao.Bot
                     EditarOpcaoDoBotForm _EditarOpcaoDoBotForm = new EditarOpcaoDoBotForm(new Guid(idOpcaoEscolhaChat));
                     _EditarOpcaoDoBotForm.Show();
                     this.Close();
+                    return; // closing cleared the rows being walked
                 }
 
             }
@@ -196,6 +197,7 @@ namespace BootWhats.Forms.Configuracao.Bot
                             // nivelAmigavels still holds the labels of the deleted options, but
                             // Carregar looks up only the options that remain.
                             Carregar(); // Recarrega Opcoes
+                            return; // the reload replaced the rows being walked
                         } catch (Exception ex) {
                             // An error stops the rest of the sequence. Removals and updates
                             // already made stay in place.

@@ -14,6 +14,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using BootWhats.DB.Repository;
 using BootWhats.Forms.Configuracao.ContaDeEmail.Handlers;
+using BootWhats.Handlers.Uteis;
 
 namespace BootWhats.Forms.Configuracao.ContaDeEmail
 {
@@ -137,17 +138,14 @@ namespace BootWhats.Forms.Configuracao.ContaDeEmail
 
                             ContaDeEmailHandler.DeletarContaDeEmailEContatos(new Guid(idOfEmail));
 
-                            var currentDirectoryPath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
-
-
-                            var directory = Path.Combine(currentDirectoryPath ?? throw new InvalidOperationException(), "credential");
+                            var directory = CaminhoLocal.Mapear(Path.Combine(@"C:\EvnoVex\BooTWhats\", "credential"));
 
                             // The file is
                             // credential\Google.Apis.Auth.OAuth2.Responses.TokenResponse-<address>
-                            // in the executable's folder.
+                            // in the folder where the sign-in stores it.
                             var microsoftAccount = "Google.Apis.Auth.OAuth2.Responses.TokenResponse-" + contaDeEmail.Email;
 
-                            File.Delete(directory + "\\" +microsoftAccount);
+                            File.Delete(Path.Combine(directory, microsoftAccount));
 
                             MessageBox.Show("Conta excluida com sucesso");
                         }
@@ -160,6 +158,8 @@ namespace BootWhats.Forms.Configuracao.ContaDeEmail
                         // what is stored.
                         Carregar();
                     }
+                    // Only one row matches; stopping also keeps the loop off the rows Carregar replaced.
+                    break;
                 }
             }
         }

@@ -8,8 +8,6 @@
  */
 using BootWhats.Forms.WaitWindowLoading;
 using BootWhats.Handlers.ContatoServico;
-using BootWhats.Handlers.ContatoServico.Api;
-using BootWhats.Handlers.ContatoServico.Dto;
 using BootWhats.Handlers.ContaDoWhatsAppServico;
 using BootWhats.Handlers.Enum;
 using BootWhats.Model;

@@ -5,14 +5,12 @@
  * MasterForm.ContaDoWhatsApp01 sees these values.
  */
 using BootWhats.Handlers.ContaDoWhatsAppServico;
-using BootWhats.Handlers.CrmServico.Crmhandler;
 using BootWhats.Handlers.Enum;
 using BootWhats.Handlers.Uteis;
 using System;
 using System.Windows.Forms;
 using System.Threading;
 using BootWhats;
-using Microsoft.Practices.EnterpriseLibrary.Data;
 
 namespace BootWhats.Forms.ContasDoWhatsApp.Conta01
 {

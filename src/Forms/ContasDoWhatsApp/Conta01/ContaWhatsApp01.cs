@@ -13,10 +13,7 @@ using Microsoft.Web.WebView2.Core;
 using Newtonsoft.Json;
 using BootWhats.Classes;
 using BootWhats.Classes.Model;
-using BootWhats.Classes.Model.Agenda;
-using BootWhats.Classes.Model.ChamaTela;
 using BootWhats.Classes.Model.WhatsApp;
-using BootWhats.Forms.ContasDoWhatsApp.Conta01.Extensions;
 using BootWhats.Handlers;
 using BootWhats.Handlers.BotServico.WaMensagemServico;
 using BootWhats.Handlers.ContabilidadeDeEnvioServico;
@@ -42,10 +39,8 @@ using System.Timers;
 using System.Web;
 using System.Windows.Forms;
 using System.Windows.Threading;
-using BootWhats.Classes.Model.PuppeteerSharp;
 using BootWhats.DB.Repository;
 using BootWhats.Forms.WaitWindowLoading;
-using Handlers.PuppeteerSharp;
 using Timer = System.Timers.Timer;
 
 namespace BootWhats.Forms.ContasDoWhatsApp.Conta01
@@ -412,7 +407,7 @@ namespace BootWhats.Forms.ContasDoWhatsApp.Conta01
         private async void InitializeWebView2()
         {
             // Modo cachê
-            string cachePath = @"C:/EvnoVex/BootWhats/Cookies/001";
+            string cachePath = CaminhoLocal.Mapear(@"C:/EvnoVex/BootWhats/Cookies/001");
             if (!Directory.Exists(cachePath)) Directory.CreateDirectory(cachePath);
 
             var webView2Options = new CoreWebView2EnvironmentOptions();
@@ -440,10 +435,6 @@ namespace BootWhats.Forms.ContasDoWhatsApp.Conta01
             string numeroInfo = "WPP.conn.changeEnviromentDevice();";
             var changeEnviromentDevice = await browser.CoreWebView2.ExecuteScriptAsync(numeroInfo);
             #endregion
-        }
-        private void Obj_HtmlItemClicked(object? sender, HtmlItemClickedEventArgs e)
-        {
-            var tt = "";
         }
         private delegate void SetLabelCallback(string texto);
         private delegate void SetFormWindowStateCallback(FormWindowState texto);
@@ -498,6 +489,15 @@ namespace BootWhats.Forms.ContasDoWhatsApp.Conta01
 
             this.MonitorarConectividade(browser);
 
+            if (MasterForm.InformacaoDoSistema.ConfiguracaoAdicional.BotAtivado && !MasterForm.ContaDoWhatsApp01.Desconectado)
+            {
+                if (!_carregouTodosChats)
+                {
+                    _carregouTodosChats = true;
+                    WaitWindow.Show(CarregouTodosChats, "Carregando conversas");
+                }
+                Handlers.BotServico.BotServico.VerificarSeHaNovaMensagemDoWa(browser);
+            }
 
             // Automatic sending is started once, on the first tick that finds sending marked as
             // stopped. If sending is already marked as running, the flag stays false and the check
@@ -654,6 +654,13 @@ namespace BootWhats.Forms.ContasDoWhatsApp.Conta01
                 // and refreshes the day's sent count for the connected number.
                 if (MasterForm.ContaDoWhatsApp01.MensagemSolicitadas != null)
                 {
+                    if (MasterForm.ContaDoWhatsApp01.VerificarCadastroDosContatos && MasterForm.InformacaoDoSistema.ConfiguracaoAdicional.CadastroAutomaticoContatoNoGoogle)
+                    {
+                        MasterForm.ContaDoWhatsApp01.VerificarCadastroDosContatos = false;
+                        MasterForm.BaseDeDadosDoSistema.ContatosCadastrados = ContatoRepository.GetListAll("");
+                        WaitWindow.Show(this.CadastrarNoGoogle, "Cadastrando contatos...");
+                    }
+
                     if (MasterForm.ContaDoWhatsApp01.MensagemSolicitadas.Count < 1)
                     {
                         PopularListViewLog("Aguardando mensagens.");
@@ -1020,8 +1027,8 @@ namespace BootWhats.Forms.ContasDoWhatsApp.Conta01
             {
                 #region Limpando pastas
 
-                string path1 = @"C:/EvnoVex/BootWhats/Cookies/01";
-                string[] folders = System.IO.Directory.GetDirectories("C:/EvnoVex/BootWhats/Cookies/01");
+                string path1 = CaminhoLocal.Mapear(@"C:/EvnoVex/BootWhats/Cookies/01");
+                string[] folders = System.IO.Directory.GetDirectories(CaminhoLocal.Mapear("C:/EvnoVex/BootWhats/Cookies/01"));
                 foreach (string folder in folders)
                 {
                     try

@@ -143,6 +143,7 @@
                             {
                                 contatoParaImportBase.EmailContatoEstaCadastado = EmailParaImportacao;
                                 ContatoRepository.Add(contatoParaImportBase);
+                                cadastroNovo++;
                             }
 
                             cadastroAtual++;

@@ -1,10 +1,10 @@
 /*
- * Loads a delimited text file into DataTableDoDataGridView through the Jet OLE DB text driver,
- * which treats the file's folder as the database and the file name as the table to select from.
+ * Loads a comma-separated file into DataTableDoDataGridView through TextFieldParser (the Jet OLE DB
+ * text driver does not exist here): UTF-8, first line as column names, as the driver was told.
  */
+using Microsoft.VisualBasic.FileIO;
 using System.Data;
-using System.Data.OleDb;
-using System.IO;
+using System.Text;
 
 namespace BootWhats.Forms.ListaDeEnvio.Extension
 {
@@ -13,24 +13,19 @@ namespace BootWhats.Forms.ListaDeEnvio.Extension
         public static void InjetaCsvToDataTable(this CriarListaParaEnvioImediatoForm criarListaParaEnvioImediatoForm)
         {
             var path = criarListaParaEnvioImediatoForm.PathName;
-            var pathOnly = Path.GetDirectoryName(path);
-            //Este é o nome do arquivo.
-            var fileName = Path.GetFileName(path);
-            var sql = @"SELECT * FROM [" + fileName + "]";
 
-            using (var connection = new OleDbConnection
-            ("Provider=Microsoft.Jet.OLEDB.4.0;Data Source=\"" + pathOnly + "\";Extended Properties=\"text;HDR=Yes;FMT=Delimited;CharacterSet=65001;\""))
+            using (var parser = new TextFieldParser(path, Encoding.UTF8))
             {
-                connection.Open();
-                using (var adapter = new OleDbDataAdapter(sql, connection))
-                {
-                    var ds = new DataSet("CSV File");
-                    adapter.Fill(ds);
+                parser.SetDelimiters(",");
+                parser.HasFieldsEnclosedInQuotes = true;
+                var ds = new DataSet("CSV File");
+                var dt = ds.Tables.Add();
+                foreach (var coluna in parser.ReadFields()) dt.Columns.Add(coluna);
+                while (!parser.EndOfData) dt.Rows.Add(parser.ReadFields());
 
-                    // The filled table replaces the form's table, so the grid builder sees only
-                    // this file's columns and rows.
-                    criarListaParaEnvioImediatoForm.DataTableDoDataGridView = ds.Tables[0];
-                }
+                // The filled table replaces the form's table, so the grid builder sees only
+                // this file's columns and rows.
+                criarListaParaEnvioImediatoForm.DataTableDoDataGridView = ds.Tables[0];
             }
         }
     }

@@ -1,12 +1,14 @@
 /*
  * Loads the first worksheet of an Excel workbook into DataTableDoDataGridView, with one method for
- * .xls through Jet 4.0 and one for .xlsx through ACE 12.0; apart from the provider and version
- * strings they are the same. Each reads the sheet into a temporary table and copies every value as
- * a string into the form's table. That table must be empty beforehand because columns are added to
- * it, not replaced.
+ * .xls and one for .xlsx; both read through ExcelDataReader (the Jet and ACE OLE DB providers do
+ * not exist here), so they are the same. Each reads the sheet into a temporary table and copies
+ * every value as a string into the form's table. That table must be empty beforehand because
+ * columns are added to it, not replaced.
  */
+using ExcelDataReader;
+using System;
 using System.Data;
-using System.Data.OleDb;
+using System.IO;
 
 namespace BootWhats.Forms.ListaDeEnvio.Extension
 {
@@ -14,35 +16,10 @@ namespace BootWhats.Forms.ListaDeEnvio.Extension
     {
         public static void InjetaXlsToDataTable(this CriarListaParaEnvioImediatoForm criarListaParaEnvioImediatoForm)
         {
-            string strConnection;
-            char quote = '"';
-
-            // HDR=YES takes the first sheet row as column names, and IMEX=1 makes the provider
-            // read mixed-type columns as text.
-            strConnection = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + criarListaParaEnvioImediatoForm.PathName + ";Extended Properties=" + quote + "Excel 8.0;HDR=YES;IMEX=1" + quote;
-
-            var connection = new OleDbConnection
+            // Only the first sheet is read, and its first row gives the column names (HDR=YES).
+            var dtExcel = LerPrimeiraPlanilha(criarListaParaEnvioImediatoForm.PathName);
+            if (dtExcel.Columns.Count > 0)
             {
-                ConnectionString = strConnection,
-            };
-            connection.Open();
-            // The fourth restriction is the table type, so only entries of type TABLE are listed.
-            var restrictions = new object[] { null, null, null, "TABLE" };
-            var sheetsName = connection.GetOleDbSchemaTable(OleDbSchemaGuid.Tables, restrictions);
-
-            if (sheetsName.Rows.Count > 0)
-            {
-                // Only the first entry the provider lists is read; any further sheets are not
-                // loaded.
-                var firstSheetName = sheetsName.Rows[0]["TABLE_NAME"].ToString();
-                //use the schema name to select everything from the table
-                var cmd = new OleDbCommand("SELECT * FROM [" + firstSheetName + "]", connection);
-                //create a data adapter to suck the command's results into
-                var da = new OleDbDataAdapter(cmd);
-                var dtExcel = new DataTable();
-
-                da.Fill(dtExcel);
-
                 foreach (DataColumn col in dtExcel.Columns)
                 {
                     // Columns are typed string so every cell, whatever its Excel type, is stored
@@ -61,40 +38,14 @@ namespace BootWhats.Forms.ListaDeEnvio.Extension
 
                     criarListaParaEnvioImediatoForm.DataTableDoDataGridView.Rows.Add(drN);
                 }
-
-                connection.Close();
             }
         }
         public static void InjetaXlsxToDataTable(this CriarListaParaEnvioImediatoForm criarListaParaEnvioImediatoForm)
         {
-            string strConnection;
-            char quote = '"';
-
-            // Same steps as InjetaXlsToDataTable, but using the ACE 12.0 provider and Excel 12.0
-            // properties for the .xlsx format.
-            strConnection = "Provider=Microsoft.ACE.OLEDB.12.0;Data Source=" + criarListaParaEnvioImediatoForm.PathName + ";Extended Properties=" + quote + "Excel 12.0;HDR=YES;IMEX=1" + quote;
-
-            var connection = new OleDbConnection
+            // Only the first sheet is read, and its first row gives the column names (HDR=YES).
+            var dtExcel = LerPrimeiraPlanilha(criarListaParaEnvioImediatoForm.PathName);
+            if (dtExcel.Columns.Count > 0)
             {
-                ConnectionString = strConnection,
-            };
-            connection.Open();
-            var restrictions = new object[] { null, null, null, "TABLE" };
-            var sheetsName = connection.GetOleDbSchemaTable(OleDbSchemaGuid.Tables, restrictions);
-
-            if (sheetsName.Rows.Count > 0)
-            {
-                // The first listed entry names the table for the SELECT, exactly as in the .xls
-                // method.
-                var firstSheetName = sheetsName.Rows[0]["TABLE_NAME"].ToString();
-                //use the schema name to select everything from the table
-                var cmd = new OleDbCommand("SELECT * FROM [" + firstSheetName + "]", connection);
-                //create a data adapter to suck the command's results into
-                var da = new OleDbDataAdapter(cmd);
-                var dtExcel = new DataTable();
-
-                da.Fill(dtExcel);
-
                 foreach (DataColumn col in dtExcel.Columns)
                 {
                     // String columns again make the copy below store every value as text, so later
@@ -112,9 +63,34 @@ namespace BootWhats.Forms.ListaDeEnvio.Extension
 
                     criarListaParaEnvioImediatoForm.DataTableDoDataGridView.Rows.Add(drN);
                 }
-
-                connection.Close();
             }
+        }
+
+        /// <summary>
+        /// The first sheet as a table of text columns named by its first row; an empty header
+        /// cell is named F1, F2... by position, as the OLE DB providers named it.
+        /// </summary>
+        private static DataTable LerPrimeiraPlanilha(string caminho)
+        {
+            var dtExcel = new DataTable();
+            using (var stream = File.Open(caminho, FileMode.Open, FileAccess.Read))
+            using (var reader = ExcelReaderFactory.CreateReader(stream))
+            {
+                if (!reader.Read()) return dtExcel;
+                for (int i = 0; i < reader.FieldCount; i++)
+                {
+                    var nome = Convert.ToString(reader.GetValue(i));
+                    dtExcel.Columns.Add(string.IsNullOrEmpty(nome) || dtExcel.Columns.Contains(nome) ? $"F{i + 1}" : nome);
+                }
+                while (reader.Read())
+                {
+                    var linha = dtExcel.NewRow();
+                    for (int i = 0; i < reader.FieldCount && i < dtExcel.Columns.Count; i++)
+                        linha[i] = Convert.ToString(reader.GetValue(i));
+                    dtExcel.Rows.Add(linha);
+                }
+            }
+            return dtExcel;
         }
     }
 }

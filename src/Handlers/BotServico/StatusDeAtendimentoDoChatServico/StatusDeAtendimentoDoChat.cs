@@ -27,6 +27,7 @@ namespace BootWhats.Handlers.BotServico.StatusDeAtendimentoDoChatServico
                     var chat = WaChatRepository.GetById(waChat.Id);
                     chat.EmAtendimento = false;
                     chat.NivelOpcaoDaEscolhaFeita = 0;
+                    chat.OpcaoDaEscolhaAtualId = new Guid();
                     chat.AtendimentoPeloUsuario = false;
                     chat.AtendiemntoPeloBot = false;
                     chat.DataDaUltimaMensagem = ultimaMensagem.Data;

@@ -10,7 +10,7 @@ using BootWhats.Model;
 using Microsoft.Web.WebView2.WinForms;
 using System.Collections.Generic;
 using System.Linq;
-using static MasterForm;
+using static BootWhats.MasterForm;
 
 namespace BootWhats.Handlers.BotServico.WaChatServico
 {

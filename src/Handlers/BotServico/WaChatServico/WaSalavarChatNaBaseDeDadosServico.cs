@@ -9,7 +9,7 @@ using BootWhats.DB.Repository;
 using BootWhats.Model;
 using System;
 using System.Linq;
-using static MasterForm;
+using static BootWhats.MasterForm;
 
 namespace BootWhats.Handlers.BotServico.WaChatServico
 {

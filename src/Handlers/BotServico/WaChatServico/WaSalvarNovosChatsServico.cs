@@ -11,7 +11,7 @@ using Microsoft.Web.WebView2.WinForms;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using static MasterForm;
+using static BootWhats.MasterForm;
 
 namespace BootWhats.Handlers.BotServico.WaChatServico
 {

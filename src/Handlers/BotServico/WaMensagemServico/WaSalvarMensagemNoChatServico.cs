@@ -10,7 +10,7 @@ using BootWhats.DB.Repository;
 using BootWhats.Handlers.Uteis;
 using BootWhats.Model;
 using Microsoft.Web.WebView2.WinForms;
-using static MasterForm;
+using static BootWhats.MasterForm;
 using System.Linq;
 using Util = BootWhats.Handlers.Uteis.Util;
 using System.Collections.Generic;

@@ -4,7 +4,6 @@ using BootWhats.DB.Repository;
 using BootWhats.Forms.WaitWindowLoading;
 using BootWhats.Handlers.ConfigurcacaoServico;
 using BootWhats.Handlers.ContaDoWhatsAppServico;
-using BootWhats.Handlers.IngressoServico;
 using BootWhats.Handlers.LicencaServico;
 using BootWhats.Model;
 using System;
@@ -49,7 +48,7 @@ namespace BootWhats.Handlers.Extension.MasterFormExtension
             {
                 Thread.Sleep(100);
                 e.Window.Message = $"Iniciando Licença.";
-                if (!LicencaServico.VerificarLicenca())
+                if (!LicencaServico.LicencaServico.VerificarLicenca())
                 {
                     if (MasterForm.InformacaoDoSistema.ReiniciarSistema)
                     {
@@ -163,14 +162,14 @@ namespace BootWhats.Handlers.Extension.MasterFormExtension
 
             if (MasterForm.InformacaoDoSistema.BaseDeDadosCriada)
             {
-                ContaDoWhatsAppServico.CriarContasIniciaisDoWhatsApp();
+                ContaDoWhatsAppServico.ContaDoWhatsAppServico.CriarContasIniciaisDoWhatsApp();
             }
 
             Thread.Sleep(200);
             e.Window.Message = $"Iniciando 80%...";
 
             //Verificar configuraçao do BD complementar            
-            if (!ConfigurcacaoServico.Verificar())
+            if (!ConfigurcacaoServico.ConfigurcacaoServico.Verificar())
             {
                 if (MasterForm.InformacaoDoSistema.ReiniciarSistema)
                 {
@@ -365,7 +364,7 @@ namespace BootWhats.Handlers.Extension.MasterFormExtension
 
             using (WebClient wc = new WebClient())
             {
-                return wc.DownloadData(url);
+                return wc.DownloadData(Uteis.CaminhoLocal.Endereco(url));
             }
         }
         public static void InitiateSSLTrust()

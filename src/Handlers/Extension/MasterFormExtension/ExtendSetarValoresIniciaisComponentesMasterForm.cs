@@ -1,5 +1,4 @@
 using BootWhats.Classes.Model;
-using BootWhats.Classes.Servico;
 using System.Windows.Forms;
 
 namespace BootWhats.Handlers.Extension.MasterFormExtension

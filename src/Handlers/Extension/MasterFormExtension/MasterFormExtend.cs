@@ -20,6 +20,10 @@ namespace BootWhats.Handlers.Extension.MasterFormExtension
         private delegate void SetLabelCallback(string texto, EContasDoWhatsApp contasDoWhatsApp, MasterForm masterForm); 
         public static void PreencherLabelTelefoneConectado(this MasterForm masterForm)
         {
+            if (masterForm.InvokeRequired)
+                try { masterForm.Invoke(new MethodInvoker(masterForm.PreencherLabelTelefoneConectado)); } catch (System.Exception) { }
+            else
+                masterForm.labelNumeroDoWhatsApp01Conectado.Text = MasterForm.ContaDoWhatsApp01.NumeroTelefoneConecatoTratado;
         }
         public static void PreencherLabelStatus(this MasterForm masterForm, EContasDoWhatsApp contasDoWhatsApp01, string status)
         {

@@ -1,0 +1,1 @@
+//*[contains(@data-icon,'outro-local')]

@@ -1,0 +1,1 @@
+//*[contains(@id,'lista-de-conversas')]

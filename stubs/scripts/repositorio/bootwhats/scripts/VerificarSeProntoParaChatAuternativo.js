@@ -1,0 +1,1 @@
+//*[contains(@data-testid,'lista-de-conversas')]

@@ -1,0 +1,4 @@
+// Stand-in for the helper script the panel injects after the page loads (InjetarJsAsync, result unused):
+// the stand-in page needs no helper, so it only marks itself on the page.
+var injecaoJS3 = true;
+injecaoJS3;

@@ -1,0 +1,202 @@
+using BootWhats.DB.Repository;
+using BootWhats.Forms.ContasDoWhatsApp.Conta01;
+using BootWhats.Handlers.ContabilidadeDeEnvioServico;
+using BootWhats.Handlers.Extension.MasterFormExtension;
+using BootWhats.Handlers.Uteis;
+using BootWhats.Model;
+using Newtonsoft.Json.Linq;
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Linq;
+using System.Text;
+using System.Threading;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+using Xunit;
+
+namespace BootWhats.Tests
+{
+    /// <summary>
+    /// JOBS 6-8: panel 01 against the WhatsApp Web stand-in: it connects (number masked, stored on
+    /// slot 1, monitor running) and sends its queue (outbox lines, MensagemProcessada rows, the
+    /// day's count), and a number the page does not know ends as "not WhatsApp".
+    /// </summary>
+    public class PainelTests : IDisposable
+    {
+        // A WhatsApp id as the page gives it for a Brazilian mobile (12 digits, no ninth digit).
+        private const string MeuId = "551190000001@c.us";
+        private static string Saida => Path.GetFullPath("saida.jsonl");
+        private readonly ConfiguracaoBasica _configuracao;
+        private readonly ContaWhatsApp01 _painel;
+
+        public PainelTests()
+        {
+            Ambiente.Preparar();
+            _configuracao = MasterForm.InformacaoDoSistema.Configuracao;
+            MasterForm.InformacaoDoSistema.Configuracao = new ConfiguracaoBasica
+            {
+                DddPadrao = 11, HoraDeIncioDeEnvio = 0, HoraMaximaParaEnvio = 24, CiclosDeEnvioEntrePausaLonga = 5, PausaEmSegundosEntreEnvio = 1
+            };
+            MasterForm.ScriptDoWhatsApp.InjectionJSV6 = Script("scriptsV6/wppconnect-wa_8.js");
+            MasterForm.ScriptDoWhatsApp.InjectionJS2 = Script("scriptsV6/InjectionJS2.js");
+            MasterForm.ScriptDoWhatsApp.InjectionJS3 = Script("scriptsV6/InjectionJS3.js");
+            MasterForm.ScriptDoWhatsApp.InjectionJS4 = Script("scriptsV6/InjectionJS4.js");
+            MasterForm.ScriptDoWhatsApp.VerificarSeProntoParaChat = Script("scripts/VerificarSeProntoParaChat.js");
+            MasterForm.ScriptDoWhatsApp.VerificarConectouEmOutoLocal = Script("scripts/VerificarConectouEmOutoLocal.js");
+            Environment.SetEnvironmentVariable("WEBVIEW2_NUMERO", MeuId.Split('@')[0]);
+            _painel = new ContaWhatsApp01();
+            ContaWhatsApp01.VerificacoesIniciasTimer.Stop();
+            ContaWhatsApp01.browser.EnsureCoreWebView2Async().Wait();
+        }
+
+        public void Dispose()
+        {
+            ContaWhatsApp01.VerificacoesIniciasTimer.Stop();
+            ContaWhatsApp01.MonitorTimer.Stop();
+            ContaWhatsApp01.MotorDeEnvioTimer.Stop();
+            _painel.Dispose();
+            Environment.SetEnvironmentVariable("WEBVIEW2_NUMERO", null);
+            MasterForm.ContaDoWhatsApp01.MensagemSolicitadas = null;
+            MasterForm.InformacaoDoSistema.Configuracao = _configuracao;
+        }
+
+        private static string Script(string caminho) =>
+            Encoding.UTF8.GetString(ExtendProcessoDeInicializacao.GetFileViaHttp("https://scripts.example/repositorio/bootwhats/" + caminho));
+
+        /// <summary>Pumps the panel's messages (its scripts run through Invoke) until pronto or 60 s.</summary>
+        private static void Esperar(Func<bool> pronto)
+        {
+            var relogio = Stopwatch.StartNew();
+            while (!pronto() && relogio.Elapsed < TimeSpan.FromSeconds(60))
+            {
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+            Assert.True(pronto());
+        }
+
+        /// <summary>Stops the three timers until none has come back for 3 s (a running tick restarts them at its end).</summary>
+        private static void Parar()
+        {
+            var quieto = Stopwatch.StartNew();
+            while (quieto.Elapsed < TimeSpan.FromSeconds(3))
+            {
+                foreach (var timer in new[] { ContaWhatsApp01.VerificacoesIniciasTimer, ContaWhatsApp01.MonitorTimer, ContaWhatsApp01.MotorDeEnvioTimer }.Where(x => x.Enabled))
+                {
+                    timer.Stop();
+                    quieto.Restart();
+                }
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+        }
+
+        /// <summary>A queued request for this campaign, loaded back from the base as the intake does.</summary>
+        private static MensagemSolicitada Enfileirar(string telefone, string texto, Guid campanhaId, bool imagens = false)
+        {
+            var mensagem = new MensagemSolicitada
+            {
+                Id = Guid.NewGuid(), CampanhaId = campanhaId, EnvioLiberado = true, TelefoneDoDestinatario = telefone,
+                NumeroDoWhatsAppParaEnvio = "", NomeDoDestinatario = "Cliente", Mensagem = texto, SomenteTexto = !imagens, ImagemEmAnexo = imagens,
+                DataDeSolicitado = DateTime.Now, DataParaEnvio = DateTime.Now, Data1 = new DateTime(1900, 1, 1), Data2 = new DateTime(1900, 1, 1)
+            };
+            foreach (var campo in typeof(MensagemSolicitada).GetProperties().Where(p => p.PropertyType == typeof(string) && p.GetValue(mensagem) == null))
+                campo.SetValue(mensagem, "");
+            MensagemSolicitadaRepository.Add(mensagem);
+            MasterForm.ContaDoWhatsApp01.MensagemSolicitadas = new List<MensagemSolicitada> { MensagemSolicitadaRepository.GetById(mensagem.Id) };
+            return mensagem;
+        }
+
+        /// <summary>
+        /// One step of the send schedule with its pause already over, on a pool thread as the send
+        /// timer runs it; gives what the page sent meanwhile.
+        /// </summary>
+        private List<JObject> Enviar()
+        {
+            MasterForm.ContaDoWhatsApp01.NumeroTelefoneConecato = MeuId;
+            MasterForm.ContaDoWhatsApp01.PrimeiroCiclo = false;
+            MasterForm.ContaDoWhatsApp01.ContagemDeEnvioNoClico = 0;
+            MasterForm.ContaDoWhatsApp01.PausaEmSegundosEntreEnvioNoCiclo = 0;
+            MasterForm.ContaDoWhatsApp01.ContagemPausaEntreEnvio = 1;
+            int antes = File.Exists(Saida) ? File.ReadAllLines(Saida).Length : 0;
+            var envio = Task.Run(() => _painel.ProcessarEnvioAsync(ContaWhatsApp01.browser));
+            Esperar(() => envio.IsCompleted);
+            envio.Wait();
+            Assert.Empty(MasterForm.ContaDoWhatsApp01.MensagemSolicitadas);
+            return (File.Exists(Saida) ? File.ReadAllLines(Saida) : new string[0]).Skip(antes).Select(JObject.Parse).ToList();
+        }
+
+        [Fact]
+        public void PainelConectaGuardaONumeroNaConta1EMonitora()
+        {
+            MasterForm.ContaDoWhatsApp01.LimiteDeEnvioPorDia = 0;
+            ContaWhatsApp01.VerificacoesIniciasTimer.Interval = 50;
+            ContaWhatsApp01.MonitorTimer.Interval = 50;
+            ContaWhatsApp01.VerificacoesIniciasTimer.Start();
+
+            Esperar(() => !MasterForm.ContaDoWhatsApp01.EnvioParado && _painel.labelStatus.Text == "Conectado ao WhatsApp");
+            bool enviando = ContaWhatsApp01.MotorDeEnvioTimer.Enabled;
+            Parar();
+
+            Assert.Equal("11 9 9000-0001 Painel 01", _painel.Text);
+            Assert.Equal("11 9 9000-0001", _painel.labelMeuNumeroTelefonico.Text);
+            Assert.Equal(MeuId, MasterForm.ContaDoWhatsApp01.NumeroTelefoneConecato);
+            Assert.Equal("11 9 9000-0001", ContaDoWhatsAppRepository.GetListAll("").Single(x => x.NumeroDaConta == 1).NumeroDoWhatsApp);
+            Assert.Equal(200, MasterForm.ContaDoWhatsApp01.LimiteDeEnvioPorDia);
+            Assert.True(enviando);
+        }
+
+        [Fact]
+        public void TextoSaiPelaPaginaFicaProcessadoEContaNoDia()
+        {
+            int antes = ContabilidadeDeEnvioServico.ContabilidadeDeEnvio(MeuId);
+            var mensagem = Enfileirar("11 98765-0001", "Promoção de hoje", Guid.NewGuid());
+
+            var enviada = Enviar().Single();
+
+            Assert.Equal(("5511987650001@c.us", "text", "Promoção de hoje"), ((string)enviada["to"], (string)enviada["type"], (string)enviada["text"]));
+            var processada = MensagemProcessadaRepository.GetById(mensagem.Id);
+            Assert.True(processada.EnviadoComSucesso && processada.NumeroEhWhatsApp);
+            Assert.Equal(Guid.Empty, MensagemSolicitadaRepository.GetById(mensagem.Id).Id);
+            Assert.Equal(antes + 1, ContabilidadeDeEnvioServico.ContabilidadeDeEnvio(MeuId));
+        }
+
+        [Fact]
+        public void DuasImagensDaCampanhaSaemComALegendaNaUltima()
+        {
+            var campanhaId = Guid.NewGuid();
+            foreach (var nome in new[] { "0.jpg", "1.jpg" })
+            {
+                var arquivo = CaminhoLocal.Mapear($@"C:\EvnoVex\BooTWhats\imagens\campanhas\{campanhaId}\{nome}");
+                Directory.CreateDirectory(Path.GetDirectoryName(arquivo));
+                using (var bitmap = new Bitmap(4, 4))
+                    bitmap.Save(arquivo, ImageFormat.Jpeg);
+            }
+            Enfileirar("5511987650002", "Veja o catálogo", campanhaId, imagens: true);
+
+            var enviadas = Enviar();
+
+            Assert.Equal(2, enviadas.Count);
+            Assert.All(enviadas, x => Assert.Equal(("5511987650002@c.us", "image"), ((string)x["to"], (string)x["type"])));
+            Assert.Equal(new[] { "", "Veja o catálogo" }, enviadas.Select(x => (string)x["caption"]));
+        }
+
+        [Fact]
+        public void NumeroForaDoWhatsAppFicaProcessadoSemEnvioNemContagem()
+        {
+            int antes = ContabilidadeDeEnvioServico.ContabilidadeDeEnvio(MeuId);
+            var mensagem = Enfileirar("5511977770009", "Oi", Guid.NewGuid());
+
+            Assert.Empty(Enviar());
+
+            var processada = MensagemProcessadaRepository.GetById(mensagem.Id);
+            Assert.False(processada.NumeroEhWhatsApp || processada.EnviadoComSucesso);
+            Assert.Equal(Guid.Empty, MensagemSolicitadaRepository.GetById(mensagem.Id).Id);
+            Assert.Equal(antes, ContabilidadeDeEnvioServico.ContabilidadeDeEnvio(MeuId));
+        }
+    }
+}
