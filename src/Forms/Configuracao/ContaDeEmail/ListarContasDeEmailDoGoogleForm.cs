@@ -184,6 +184,7 @@ namespace BootWhats.Forms.Configuracao.ContaDeEmail
                     cad.Show();
 
                     Close();
+                    break;
                 }
             }
         }
