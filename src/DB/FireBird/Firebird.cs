@@ -27,7 +27,8 @@ namespace BootWhats.DB.FireBird
                 Database = arquivo,
                 ServerType = FbServerType.Embedded,
                 ClientLibrary = "libfbclient.so.2",
-                Charset = "UTF8"
+                Charset = "UTF8",
+                ApplicationName = "BootWhats" // as in App.config: keeps FirebirdClient away from System.Web (see there)
             };
 
             if (!File.Exists(arquivo))
