@@ -72,6 +72,12 @@ namespace BootWhats.Forms.ContasDoWhatsApp.Conta01
             // throws to the caller.
             try
             {
+                // Called from the timers too: the list is written on the form's thread.
+                if (contaWhatsApp.InvokeRequired)
+                {
+                    contaWhatsApp.Invoke(new Action(() => contaWhatsApp.PopularLog(log)));
+                    return;
+                }
                 ListViewItem list = new ListViewItem(new[] { log });
                contaWhatsApp.listViewStatus.Items.Add(list);
 

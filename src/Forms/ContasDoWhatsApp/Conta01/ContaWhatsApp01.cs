@@ -768,6 +768,11 @@ namespace BootWhats.Forms.ContasDoWhatsApp.Conta01
         {
             try
             {
+                if (this.InvokeRequired)
+                {
+                    this.Invoke(new Action(() => PopularListViewLogEnvio(Log)));
+                    return;
+                }
                 var item = new ListViewItem(new[] { Log });
                 listViewEnvio.Items.Add(item);
                 listViewEnvio.Items[listViewEnvio.Items.Count - 1].EnsureVisible();
