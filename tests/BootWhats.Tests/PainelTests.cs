@@ -198,5 +198,13 @@ namespace BootWhats.Tests
             Assert.Equal(Guid.Empty, MensagemSolicitadaRepository.GetById(mensagem.Id).Id);
             Assert.Equal(antes, ContabilidadeDeEnvioServico.ContabilidadeDeEnvio(MeuId));
         }
+
+        [Fact]
+        public void NumeroConectadoMascaradoComODddCerto()
+        {
+            // 55 + DDD + 9 digits, as WhatsApp gives the connected number; 0 + carrier code + DDD.
+            Assert.Equal("63 9 9123-4567", Util.TratarEMascarartelefone("5563991234567"));
+            Assert.Equal("63 9 9123-4567", Util.TratarEMascarartelefone("0156391234567"));
+        }
     }
 }

@@ -908,8 +908,9 @@ namespace BootWhats.Handlers.Uteis
 
                 // The area code is chosen by total length: 10 digits take the first two, 11 digits
                 // take the first two unless the number starts with 0, and 12 or 13 digits starting
-                // with 55 take the two after it. The rules run in order, and a later match
-                // overwrites an earlier one. Any other length, such as nine digits, leaves
+                // with 55 take the two after it; a leading 0 (and a 13-digit 0 plus carrier code)
+                // skips those digits. The rules run in order, and a later match overwrites an
+                // earlier one. Any other length, such as nine digits, leaves
                 // TratarNumeroDdd empty.
                 if (TratarNm.Length == 10) TratarNumeroDdd = TratarNm.Substring(0, 2);
                 if (TratarNm.Length == 11 && TratarNm.Substring(0, 1) != "0") TratarNumeroDdd = TratarNm.Substring(0, 2);
@@ -918,7 +919,7 @@ namespace BootWhats.Handlers.Uteis
 
                 if (TratarNm.Length == 11 && TratarNm.Substring(0, 1) == "0") TratarNumeroDdd = TratarNm.Substring(1, 2);
                 if (TratarNm.Length == 12 && TratarNm.Substring(0, 1) == "0") TratarNumeroDdd = TratarNm.Substring(1, 2);
-                if (TratarNm.Length == 13 && TratarNm.Substring(0, 2) == "55") TratarNumeroDdd = TratarNm.Substring(3, 2);
+                if (TratarNm.Length == 13 && TratarNm.Substring(0, 1) == "0") TratarNumeroDdd = TratarNm.Substring(3, 2);
                 if (TratarNm.Length == 14) TratarNumeroDdd = TratarNm.Substring(3, 2); // Acredito que nunca venha 14 pois o númeraço teria entre 11 - 21 possibilidades
 
 
