@@ -9,6 +9,7 @@ dotnet build stubs/Online -v q -nologo
 dotnet stubs/Online/bin/Debug/net10.0/Online.dll --urls http://127.0.0.1:5057 >/tmp/bootwhats-online.log 2>&1 &
 online=$!
 trap 'kill $online 2>/dev/null || true' EXIT
+for i in $(seq 60); do (echo >/dev/tcp/127.0.0.1/5057) 2>/dev/null && break; sleep 1; done
 mkdir -p run && cd run
 if [ -n "${DISPLAY:-}" ]; then
   mono ../src/bin/Debug/net48/BootWhats.exe

@@ -207,6 +207,11 @@ namespace BootWhats.Tests
                 while (!tick.IsCompleted)
                     Application.DoEvents();
                 tick.Wait();
+                // The tick is async void: it goes on sending after its first await and restarts
+                // its timer last. Wait for that before the panel goes away.
+                var ate = DateTime.Now.AddSeconds(90);
+                while (!ContaWhatsApp01.MotorDeEnvioTimer.Enabled && DateTime.Now < ate)
+                    Application.DoEvents();
             }
             finally
             {
