@@ -276,6 +276,7 @@ namespace BootWhats.Tests
                 bitmap.Save(imagem, ImageFormat.Jpeg);
             var cliente = "5511900000000@c.us";
             var painel = new ContaWhatsApp01();
+            var handle = painel.Handle;
             ContaWhatsApp01.VerificacoesIniciasTimer.Stop();
             Pagina(ContaWhatsApp01.browser);
             MasterForm.ScriptDoWhatsApp.VerificarSeProntoParaChat = Script("scripts/VerificarSeProntoParaChat.js");

@@ -197,6 +197,9 @@ namespace BootWhats.Tests
             var limite = MasterForm.ContaDoWhatsApp01.LimiteDeEnvioPorDia;
             MasterForm.ContaDoWhatsApp01.LimiteDeEnvioPorDia = 1000;
             var painel = new ContaWhatsApp01();
+            // The panel is on screen in the program: its window exists on this thread, so the
+            // tick's log lines are marshalled here instead of being drawn from the pool thread.
+            var handle = painel.Handle;
             try
             {
                 ContaWhatsApp01.VerificacoesIniciasTimer.Stop();

@@ -49,6 +49,7 @@ namespace BootWhats.Tests
             MasterForm.ScriptDoWhatsApp.VerificarConectouEmOutoLocal = Script("scripts/VerificarConectouEmOutoLocal.js");
             Environment.SetEnvironmentVariable("WEBVIEW2_NUMERO", MeuId.Split('@')[0]);
             _painel = new ContaWhatsApp01();
+            var handle = _painel.Handle;
             ContaWhatsApp01.VerificacoesIniciasTimer.Stop();
             ContaWhatsApp01.browser.EnsureCoreWebView2Async().Wait();
         }
