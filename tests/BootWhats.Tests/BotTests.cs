@@ -200,6 +200,7 @@ namespace BootWhats.Tests
             }
             Assert.Equal(new[] { ("Suporte técnico\\r\\nhorário comercial", 1), ("Financeiro", 2) },
                 OpcoesDaLicenca().OrderBy(x => x.Escolha).Select(x => (x.Mensagem, x.Escolha)));
+            Assert.Equal(new[] { suporte.Id, financeiro.Id }, MasterForm.InformacoeDoChatBot.OpcaoDeEscolhaDoChat.Select(x => x.Id));
         }
 
         [Fact]

@@ -180,6 +180,18 @@ namespace BootWhats.Tests
         }
 
         [Fact]
+        public void LimparListaEsvaziaAGrade()
+        {
+            using (var form = FormComContatosDoArquivo("csv"))
+            {
+                Clicar(form, "toolStripButtonLimparLista_Click");
+                Assert.Equal(0, form.dataGridViewContato.Rows.Count);
+                Assert.Equal("Total de contatos 0", form.labelTotalDeContatos.Text);
+                Assert.False(form.toolStripButtonExportarLista.Enabled);
+            }
+        }
+
+        [Fact]
         public void ListaSalvaVoltaParaUmaNovaCampanha()
         {
             var nomeDaLista = "Clientes " + Guid.NewGuid().ToString("N").Substring(0, 6);

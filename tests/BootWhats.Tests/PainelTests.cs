@@ -12,6 +12,7 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Text;
 using System.Threading;
 using System.Threading.Tasks;
@@ -149,6 +150,44 @@ namespace BootWhats.Tests
             Assert.Equal("11 9 9000-0001", ContaDoWhatsAppRepository.GetListAll("").Single(x => x.NumeroDaConta == 1).NumeroDoWhatsApp);
             Assert.Equal(200, MasterForm.ContaDoWhatsApp01.LimiteDeEnvioPorDia);
             Assert.True(enviando);
+        }
+
+        /// <summary>
+        /// JOBS 9: Disconnect empties the folder the panel hands to its browser (Cookies/01, made
+        /// by the panel's start). The handler then
+        /// relaunches Application.ExecutablePath, which here is the test host: every process this
+        /// test host started during the click is killed before the test ends.
+        /// </summary>
+        [Fact]
+        public void DesconectarEsvaziaAPastaDoNavegador()
+        {
+            var pasta = CaminhoLocal.Mapear(@"C:/EvnoVex/BootWhats/Cookies/01");
+            Directory.CreateDirectory(Path.Combine(pasta, "Default"));
+            File.WriteAllText(Path.Combine(pasta, "Local State"), "sessao");
+
+            var antes = Filhos();
+            try
+            {
+                typeof(ContaWhatsApp01).GetMethod("buttonDesconectar_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(_painel, new object[] { null, EventArgs.Empty });
+            }
+            finally
+            {
+                foreach (var filho in Filhos().Except(antes))
+                    try { Process.GetProcessById(filho).Kill(); } catch (ArgumentException) { }
+            }
+
+            Assert.Empty(Directory.GetFileSystemEntries(pasta));
+        }
+
+        /// <summary>The processes whose parent is this test host (from /proc).</summary>
+        private static int[] Filhos()
+        {
+            var eu = Process.GetCurrentProcess().Id.ToString();
+            return Directory.GetDirectories("/proc").Select(Path.GetFileName).Where(n => n.All(char.IsDigit)).Where(n =>
+            {
+                try { return File.ReadAllText($"/proc/{n}/stat").Split(')').Last().Split(' ')[2] == eu; }
+                catch (IOException) { return false; }
+            }).Select(int.Parse).ToArray();
         }
 
         [Fact]

@@ -264,7 +264,7 @@ namespace BootWhats.Forms.Campanha.Extension
             {
                 do
                 {
-                    foreach (DataGridViewRow row in criarCampanhaForm.dataGridViewContato.Rows)
+                    foreach (DataGridViewRow row in criarCampanhaForm.dataGridViewContato.Rows.Cast<DataGridViewRow>().ToList())
                     {
                         try
                         {
@@ -276,6 +276,7 @@ namespace BootWhats.Forms.Campanha.Extension
 
                 criarCampanhaForm.toolStripButtonAddDoTelefone.Enabled = true;
                 criarCampanhaForm.toolStripButtonExportarLista.Enabled = false;
+                criarCampanhaForm.labelTotalDeContatos.Text = $"Total de contatos {criarCampanhaForm.dataGridViewContato.Rows.Count}";
             }
         }
         /// <summary>

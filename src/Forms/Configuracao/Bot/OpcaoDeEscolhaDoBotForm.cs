@@ -196,6 +196,8 @@ namespace BootWhats.Forms.Configuracao.Bot
 
                             // nivelAmigavels still holds the labels of the deleted options, but
                             // Carregar looks up only the options that remain.
+                            MasterForm.InformacoeDoChatBot.OpcaoDeEscolhaDoChat = OpcaoDeEscolhaDoChatRepository.GetListAll()
+                                .Where(x => x.LicencaId == MasterForm.InformacaoDoSistema.LicencaEmUsoId).OrderBy(x => x.Escolha).ToList();
                             Carregar(); // Recarrega Opcoes
                             return; // the reload replaced the rows being walked
                         } catch (Exception ex) {

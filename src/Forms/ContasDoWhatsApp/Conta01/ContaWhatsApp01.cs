@@ -407,7 +407,7 @@ namespace BootWhats.Forms.ContasDoWhatsApp.Conta01
         private async void InitializeWebView2()
         {
             // Modo cachê
-            string cachePath = CaminhoLocal.Mapear(@"C:/EvnoVex/BootWhats/Cookies/001");
+            string cachePath = CaminhoLocal.Mapear(@"C:/EvnoVex/BootWhats/Cookies/01");
             if (!Directory.Exists(cachePath)) Directory.CreateDirectory(cachePath);
 
             var webView2Options = new CoreWebView2EnvironmentOptions();
