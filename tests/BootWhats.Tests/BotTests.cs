@@ -263,8 +263,9 @@ namespace BootWhats.Tests
         }
 
         /// <summary>
-        /// Panel 01 connected to the stand-in with BotAtivado: its monitor tick (run on a pool
-        /// thread, as its timer does) loads the chats once, then answers what the page received.
+        /// Panel 01 shown and connected to the stand-in with BotAtivado, its timers running as the
+        /// program runs them: the first monitor tick loads the chats and starts sending, and what
+        /// the page receives afterwards is answered while sending runs.
         /// </summary>
         [Fact]
         public void OiRecebidoNoPainelGanhaBoasVindasEAConversaAparece()
@@ -277,37 +278,53 @@ namespace BootWhats.Tests
                 bitmap.Save(imagem, ImageFormat.Jpeg);
             var cliente = "5511900000000@c.us";
             var painel = new ContaWhatsApp01();
-            var handle = painel.Handle;
-            ContaWhatsApp01.VerificacoesIniciasTimer.Stop();
-            Pagina(ContaWhatsApp01.browser);
-            MasterForm.ScriptDoWhatsApp.VerificarSeProntoParaChat = Script("scripts/VerificarSeProntoParaChat.js");
-            MasterForm.ScriptDoWhatsApp.VerificarConectouEmOutoLocal = Script("scripts/VerificarConectouEmOutoLocal.js");
-            MasterForm.ContaDoWhatsApp01.EnvioParado = false;
-            MasterForm.InformacaoDoSistema.ConfiguracaoAdicional.BotAtivado = true;
-            void Receber(string texto)
+            void Bombear(Func<bool> ate, int segundos)
             {
-                File.AppendAllText("entrada.jsonl", new JObject { ["from"] = "5511900000000", ["body"] = texto }.ToString(Newtonsoft.Json.Formatting.None) + "\n");
-                var tick = System.Threading.Tasks.Task.Run(() => painel.GetType().GetMethod("MonitorTimer_Elapsed", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(painel, new object[] { null, null }));
-                while (!tick.IsCompleted)
+                var limite = DateTime.Now.AddSeconds(segundos);
+                while (!ate() && DateTime.Now < limite)
                     Application.DoEvents();
-                ContaWhatsApp01.MonitorTimer.Stop();
-                tick.Wait();
             }
+            List<JObject> Receber(string texto) => Enviadas(() =>
+            {
+                // The outbox's size, not its text: a read while the page appends would make the send fail.
+                var saida = new FileInfo(Saida);
+                var antes = saida.Exists ? saida.Length : 0;
+                File.AppendAllText("entrada.jsonl", new JObject { ["from"] = "5511900000000", ["body"] = texto }.ToString(Newtonsoft.Json.Formatting.None) + "\n");
+                Bombear(() => { saida.Refresh(); return saida.Exists && saida.Length > antes; }, 20);
+            });
             try
             {
-                var boasVindas = Enviadas(() => Receber("oi"));
+                painel.Show();
+                ContaWhatsApp01.VerificacoesIniciasTimer.Stop();
+                Pagina(ContaWhatsApp01.browser);
+                MasterForm.ScriptDoWhatsApp.VerificarSeProntoParaChat = Script("scripts/VerificarSeProntoParaChat.js");
+                MasterForm.ScriptDoWhatsApp.VerificarConectouEmOutoLocal = Script("scripts/VerificarConectouEmOutoLocal.js");
+                MasterForm.ContaDoWhatsApp01.MensagemSolicitadas = new List<MensagemSolicitada>();
+                MasterForm.ContaDoWhatsApp01.EnvioParado = true;
+                MasterForm.InformacaoDoSistema.ConfiguracaoAdicional.BotAtivado = true;
+                ContaWhatsApp01.MonitorTimer.Start();
+                Bombear(() => !MasterForm.ContaDoWhatsApp01.EnvioParado, 30);
+                Assert.True(ContaWhatsApp01.MotorDeEnvioTimer.Enabled);
+
+                var boasVindas = Receber("oi");
                 Assert.Equal(cliente, (string)boasVindas.Single()["to"]);
                 Assert.Contains("1 - Vendas", (string)boasVindas.Single()["text"]);
-                Assert.Contains("1 - Catálogo", Texto(Enviadas(() => Receber("1"))));
-                var arquivo = Enviadas(() => Receber("1")).Single();
+                Assert.Contains("1 - Catálogo", Texto(Receber("1")));
+                var arquivo = Receber("1").Single();
                 Assert.Equal(("image", "Catálogo", "image/jpeg"), ((string)arquivo["type"], (string)arquivo["caption"], (string)arquivo["mimetype"]));
             }
             finally
             {
                 MasterForm.InformacaoDoSistema.ConfiguracaoAdicional.BotAtivado = false;
-                ContaWhatsApp01.MonitorTimer.Stop();
-                ContaWhatsApp01.MotorDeEnvioTimer.Stop();
+                // A tick still running restarts the timers at its end: stop them until none does.
+                do
+                {
+                    ContaWhatsApp01.MonitorTimer.Stop();
+                    ContaWhatsApp01.MotorDeEnvioTimer.Stop();
+                    Bombear(() => false, 3);
+                } while (ContaWhatsApp01.MonitorTimer.Enabled || ContaWhatsApp01.MotorDeEnvioTimer.Enabled);
                 painel.Dispose();
+                MasterForm.ContaDoWhatsApp01.MensagemSolicitadas = null;
             }
 
             var chat = WaChatRepository.GetListAll().Single(x => x.IdSerialized == cliente);

@@ -190,18 +190,22 @@ namespace BootWhats.Tests
             MasterForm.ContaDoWhatsApp01.MensagemSolicitadas = new List<MensagemSolicitada>
             {
                 new MensagemSolicitada { Id = Guid.NewGuid(), NomeDoDestinatario = "Ja Cadastrado", TelefoneDoDestinatario = "5511955550001" },
-                new MensagemSolicitada { Id = Guid.NewGuid(), NomeDoDestinatario = "Novo Destinatario", TelefoneDoDestinatario = "5511955550002" }
+                new MensagemSolicitada { Id = Guid.NewGuid(), NomeDoDestinatario = "Novo Destinatario", TelefoneDoDestinatario = "5511955550002" },
+                new MensagemSolicitada { Id = Guid.NewGuid(), NomeDoDestinatario = "Outro Destinatario", TelefoneDoDestinatario = "5511955550003" },
+                new MensagemSolicitada { Id = Guid.NewGuid(), NomeDoDestinatario = "Mais Um Destinatario", TelefoneDoDestinatario = "5511955550004" }
             };
             MasterForm.ContaDoWhatsApp01.VerificarCadastroDosContatos = true;
             MasterForm.InformacaoDoSistema.ConfiguracaoAdicional.CadastroAutomaticoContatoNoGoogle = true;
             var limite = MasterForm.ContaDoWhatsApp01.LimiteDeEnvioPorDia;
             MasterForm.ContaDoWhatsApp01.LimiteDeEnvioPorDia = 1000;
             var painel = new ContaWhatsApp01();
-            // The panel is on screen in the program: its window exists on this thread, so the
-            // tick's log lines are marshalled here instead of being drawn from the pool thread.
-            var handle = painel.Handle;
             try
             {
+                // As in the program: the panel on screen, with a log long enough to scroll.
+                painel.Show();
+                for (var i = 0; i < 60; i++)
+                    painel.PopularListViewLog("Aguardando mensagens.");
+                Application.DoEvents();
                 ContaWhatsApp01.VerificacoesIniciasTimer.Stop();
                 ContaWhatsApp01.browser.EnsureCoreWebView2Async().Wait();
                 MasterForm.ScriptDoWhatsApp.VerificarSeProntoParaChat = Script("scripts/VerificarSeProntoParaChat.js");
@@ -229,7 +233,7 @@ namespace BootWhats.Tests
             Assert.False(MasterForm.ContaDoWhatsApp01.VerificarCadastroDosContatos);
             var daConta = ContatoRepository.GetListAll("").Where(x => x.EmailContatoEstaCadastado == email).ToList();
             Assert.Single(daConta, x => x.Telefone01 == "5511955550001");
-            Assert.Equal("Novo Destinatario", daConta.Single(x => x.Telefone01 == "5511955550002").NomeCompleto);
+            Assert.Equal(new[] { "Novo Destinatario", "Outro Destinatario", "Mais Um Destinatario" }, new[] { "5511955550002", "5511955550003", "5511955550004" }.Select(t => daConta.Single(x => x.Telefone01 == t).NomeCompleto));
         }
 }
 }

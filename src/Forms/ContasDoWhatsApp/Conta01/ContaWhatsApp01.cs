@@ -489,15 +489,7 @@ namespace BootWhats.Forms.ContasDoWhatsApp.Conta01
 
             this.MonitorarConectividade(browser);
 
-            if (MasterForm.InformacaoDoSistema.ConfiguracaoAdicional.BotAtivado && !MasterForm.ContaDoWhatsApp01.Desconectado)
-            {
-                if (!_carregouTodosChats)
-                {
-                    _carregouTodosChats = true;
-                    WaitWindow.Show(CarregouTodosChats, "Carregando conversas");
-                }
-                Handlers.BotServico.BotServico.VerificarSeHaNovaMensagemDoWa(browser);
-            }
+            VerificarMensagensDoBot();
 
             // Automatic sending is started once, on the first tick that finds sending marked as
             // stopped. If sending is already marked as running, the flag stays false and the check
@@ -512,6 +504,23 @@ namespace BootWhats.Forms.ContasDoWhatsApp.Conta01
             }
 
             MonitorTimer.Start();
+        }
+        /// <summary>
+        /// Runs from the monitor tick and from the send tick, so the bot answers whether or not
+        /// sending runs. The chats' wait window is shown on the panel's thread: a dialog run on a
+        /// pool thread leaves its synchronization context behind on that thread.
+        /// </summary>
+        private void VerificarMensagensDoBot()
+        {
+            if (MasterForm.InformacaoDoSistema.ConfiguracaoAdicional.BotAtivado && !MasterForm.ContaDoWhatsApp01.Desconectado)
+            {
+                if (!_carregouTodosChats)
+                {
+                    _carregouTodosChats = true;
+                    this.Invoke(new Action(() => WaitWindow.Show(CarregouTodosChats, "Carregando conversas")));
+                }
+                Handlers.BotServico.BotServico.VerificarSeHaNovaMensagemDoWa(browser);
+            }
         }
         private void CarregouTodosChats(object? sender, WaitWindowEventArgs e)
         {
@@ -647,6 +656,8 @@ namespace BootWhats.Forms.ContasDoWhatsApp.Conta01
             // Refreshes the Desconectado flag before deciding whether to send.
             this.MonitorarConectividade(browser);
 
+            VerificarMensagensDoBot();
+
             if (!MasterForm.ContaDoWhatsApp01.Desconectado)
             {
 
@@ -658,7 +669,8 @@ namespace BootWhats.Forms.ContasDoWhatsApp.Conta01
                     {
                         MasterForm.ContaDoWhatsApp01.VerificarCadastroDosContatos = false;
                         MasterForm.BaseDeDadosDoSistema.ContatosCadastrados = ContatoRepository.GetListAll("");
-                        WaitWindow.Show(this.CadastrarNoGoogle, "Cadastrando contatos...");
+                        // The wait window runs its message loop on the panel's thread, not on this pool thread.
+                        this.Invoke(new Action(() => WaitWindow.Show(this.CadastrarNoGoogle, "Cadastrando contatos...")));
                     }
 
                     if (MasterForm.ContaDoWhatsApp01.MensagemSolicitadas.Count < 1)
