@@ -34,6 +34,8 @@ namespace BootWhats.Tests
             Environment.CurrentDirectory = Directory.CreateDirectory(Path.Combine(Ambiente.Pasta, "maquina-nova")).FullName;
             CaminhoLocal.Raiz = Path.GetFullPath("EvnoVex");
             FbConnection.ClearAllPools();
+            // A new process: no restart asked by an earlier test (the refusal would start the test host again).
+            MasterForm.InformacaoDoSistema.ReiniciarSistema = false;
             try
             {
                 var vistos = new List<string>();
