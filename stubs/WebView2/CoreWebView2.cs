@@ -54,13 +54,17 @@ namespace Microsoft.Web.WebView2.Core
 
     public class CoreWebView2Environment
     {
-        private CoreWebView2Environment()
+        /// <summary>The folder the browser keeps its profile in; null for the control's default.</summary>
+        internal readonly string PastaDoPerfil;
+
+        private CoreWebView2Environment(string userDataFolder)
         {
+            PastaDoPerfil = userDataFolder;
         }
 
         public static Task<CoreWebView2Environment> CreateAsync(string browserExecutableFolder = null, string userDataFolder = null, CoreWebView2EnvironmentOptions options = null)
         {
-            return Task.FromResult(new CoreWebView2Environment());
+            return Task.FromResult(new CoreWebView2Environment(userDataFolder));
         }
     }
 

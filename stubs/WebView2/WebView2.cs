@@ -3,6 +3,7 @@
 using System;
 using System.ComponentModel;
 using System.Drawing;
+using System.IO;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using Microsoft.Web.WebView2.Core;
@@ -48,13 +49,21 @@ namespace Microsoft.Web.WebView2.WinForms
         /// <summary>
         /// Creates the page on a worker and completes later, as the real control does: an awaiting
         /// constructor goes on first and its continuation comes back through the message loop.
+        /// The profile is kept in the environment's folder, or without one beside the executable
+        /// ("name.exe.WebView2"), as the real control keeps it.
         /// </summary>
         public Task EnsureCoreWebView2Async(CoreWebView2Environment environment = null)
         {
             lock (_trava)
             {
+                var perfil = Path.Combine(environment?.PastaDoPerfil ?? Application.ExecutablePath + ".WebView2", "EBWebView");
                 if (_criacao == null)
-                    _criacao = Task.Run(() => { _coreWebView2 = new CoreWebView2(); });
+                    _criacao = Task.Run(() =>
+                    {
+                        Directory.CreateDirectory(perfil);
+                        File.WriteAllText(Path.Combine(perfil, "Local State"), "{}");
+                        _coreWebView2 = new CoreWebView2();
+                    });
                 return _criacao;
             }
         }

@@ -153,8 +153,47 @@ namespace BootWhats.Tests
         }
 
         /// <summary>
-        /// JOBS 9: Disconnect empties the folder the panel hands to its browser (Cookies/01, made
-        /// by the panel's start). The handler then
+        /// JOBS 6: panel 01 connected, closed with its own close and opened again by "Abrir Painel"
+        /// in the same program connects again: no tick of the closed panel, not even one that was
+        /// running as it closed, drives the new timers.
+        /// </summary>
+        [Fact]
+        public void PainelFechadoEAbertoDeNovoConecta()
+        {
+            MasterForm.ContaDoWhatsApp01.LimiteDeEnvioPorDia = 0;
+            _painel.Show();
+            ContaWhatsApp01.VerificacoesIniciasTimer.Interval = 50;
+            ContaWhatsApp01.MonitorTimer.Interval = 50;
+            ContaWhatsApp01.VerificacoesIniciasTimer.Start();
+            Esperar(() => !MasterForm.ContaDoWhatsApp01.EnvioParado && _painel.labelStatus.Text == "Conectado ao WhatsApp");
+            _painel.Close();
+            var doFechado = new[] { ContaWhatsApp01.MonitorTimer, ContaWhatsApp01.MotorDeEnvioTimer };
+            // A send tick that was running as the panel closed ends after the close.
+            var tick = Task.Run(() => typeof(ContaWhatsApp01).GetMethod("MotorDeEnvioTimer_Elapsed", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(_painel, new object[] { null, null }));
+            Esperar(() => tick.IsCompleted);
+
+            var masterForm = new MasterForm();
+            try
+            {
+                typeof(MasterForm).GetMethod("buttonAbrirWhatsApp01_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(masterForm, new object[] { null, EventArgs.Empty });
+                var novo = Application.OpenForms.OfType<ContaWhatsApp01>().Single();
+                Esperar(() => novo.labelStatus.Text == "Conectado ao WhatsApp");
+                Assert.Equal("11 9 9000-0001 Painel 01", novo.Text);
+            }
+            finally
+            {
+                foreach (var timer in doFechado)
+                    timer.Stop();
+                Parar();
+                foreach (var painel in Application.OpenForms.OfType<ContaWhatsApp01>().ToList())
+                    painel.Dispose();
+                masterForm.Dispose();
+            }
+        }
+
+        /// <summary>
+        /// JOBS 9: the browser keeps its profile in the folder the panel hands to it (Cookies/01),
+        /// and Disconnect empties that folder. The handler then
         /// relaunches Application.ExecutablePath, which here is the test host: every process this
         /// test host started during the click is killed before the test ends.
         /// </summary>
@@ -162,8 +201,7 @@ namespace BootWhats.Tests
         public void DesconectarEsvaziaAPastaDoNavegador()
         {
             var pasta = CaminhoLocal.Mapear(@"C:/EvnoVex/BootWhats/Cookies/01");
-            Directory.CreateDirectory(Path.Combine(pasta, "Default"));
-            File.WriteAllText(Path.Combine(pasta, "Local State"), "sessao");
+            Assert.True(File.Exists(Path.Combine(pasta, "EBWebView", "Local State")));
 
             var antes = Filhos();
             try

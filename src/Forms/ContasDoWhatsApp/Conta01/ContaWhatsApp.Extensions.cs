@@ -1,6 +1,6 @@
 /*
  * Helpers on the account-01 window that write the shared state object for that account. They mark
- * the account closed or closing, stop its two timers, append to the status log, and put every flag
+ * the account closed or closing, stop its three timers, append to the status log, and put every flag
  * and counter back to its starting value. The state lives on MasterForm, so any routine reading
  * MasterForm.ContaDoWhatsApp01 sees these values.
  */
@@ -23,8 +23,8 @@ namespace BootWhats.Forms.ContasDoWhatsApp.Conta01
         /// <param name="contaWhatsApp"></param>
         public static void FecharTela(this ContaWhatsApp01 contaWhatsApp)
         {
-            // Marks the account disconnected and closed before stopping the startup-check and
-            // monitor timers. Progress then drops to 0 and the form is recorded as not open.
+            // Marks the account disconnected and closed before stopping the startup-check, monitor
+            // and send timers. Progress then drops to 0 and the form is recorded as not open.
             MasterForm.ContaDoWhatsApp01.Desconectado = true;
 
             MasterForm.ContaDoWhatsApp01.Status = "Fechado";
@@ -32,6 +32,7 @@ namespace BootWhats.Forms.ContasDoWhatsApp.Conta01
             contaWhatsApp.TimerVerificacoesInicias(EtimerAcao.Stop);
 
             contaWhatsApp.TimerMonitor(EtimerAcao.Stop);
+            ContaWhatsApp01.MotorDeEnvioTimer.Stop();
 
             MasterForm.ContaDoWhatsApp01.ProgressoCarregamento = 0;
 
@@ -51,6 +52,7 @@ namespace BootWhats.Forms.ContasDoWhatsApp.Conta01
             contaWhatsApp.TimerVerificacoesInicias(EtimerAcao.Stop);
 
             contaWhatsApp.TimerMonitor(EtimerAcao.Stop);
+            ContaWhatsApp01.MotorDeEnvioTimer.Stop();
 
             MasterForm.ContaDoWhatsApp01.ProgressoCarregamento = 50;
 

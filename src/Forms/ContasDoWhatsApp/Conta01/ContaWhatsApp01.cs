@@ -69,6 +69,11 @@ namespace BootWhats.Forms.ContasDoWhatsApp.Conta01
         /// </summary>
         private bool _iniciouEnviosAutomaticos = false;
         /// <summary>
+        /// Set when the panel starts closing: a tick still running then does not start the static
+        /// timers again, which after a reopen are the new panel's.
+        /// </summary>
+        private bool _fechando;
+        /// <summary>
         /// The timers are static, so constructing another form replaces them for every caller of
         /// the stop and start helpers.
         /// </summary>
@@ -418,7 +423,7 @@ namespace BootWhats.Forms.ContasDoWhatsApp.Conta01
 
             // The control must have a CoreWebView2 before Source is set and before scripts can be
             // executed.
-            await webView21.EnsureCoreWebView2Async(null);
+            await webView21.EnsureCoreWebView2Async(webView2Environment);
             webView21.Dock = DockStyle.Fill;
             webView21.Source = new Uri("https://web.whatsapp.com/");
 
@@ -503,6 +508,7 @@ namespace BootWhats.Forms.ContasDoWhatsApp.Conta01
                 }
             }
 
+            if (_fechando) return;
             MonitorTimer.Start();
         }
         /// <summary>
@@ -701,6 +707,7 @@ namespace BootWhats.Forms.ContasDoWhatsApp.Conta01
                 }
             }
 
+            if (_fechando) return;
             MotorDeEnvioTimer.Start();
             MonitorTimer.Start();
         }
@@ -761,6 +768,7 @@ namespace BootWhats.Forms.ContasDoWhatsApp.Conta01
         }
         private void ContaWhatsApp01_FormClosing(object sender, FormClosingEventArgs e)
         {
+            _fechando = true;
             this.FechandoTela();
         }
         /// <summary>
