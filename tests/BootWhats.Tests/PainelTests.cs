@@ -154,8 +154,7 @@ namespace BootWhats.Tests
 
         /// <summary>
         /// JOBS 6: panel 01 connected, closed with its own close and opened again by "Abrir Painel"
-        /// in the same program connects again: no tick of the closed panel, not even one that was
-        /// running as it closed, drives the new timers.
+        /// in the same program connects again: no tick of the closed panel drives the new timers.
         /// </summary>
         [Fact]
         public void PainelFechadoEAbertoDeNovoConecta()
@@ -167,10 +166,11 @@ namespace BootWhats.Tests
             ContaWhatsApp01.VerificacoesIniciasTimer.Start();
             Esperar(() => !MasterForm.ContaDoWhatsApp01.EnvioParado && _painel.labelStatus.Text == "Conectado ao WhatsApp");
             _painel.Close();
+            // Work the closed panel left pending can start its timers again (the start-up check's
+            // last pass starts the monitor): their ticks must not drive the new panel's timers.
             var doFechado = new[] { ContaWhatsApp01.MonitorTimer, ContaWhatsApp01.MotorDeEnvioTimer };
-            // A send tick that was running as the panel closed ends after the close.
-            var tick = Task.Run(() => typeof(ContaWhatsApp01).GetMethod("MotorDeEnvioTimer_Elapsed", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(_painel, new object[] { null, null }));
-            Esperar(() => tick.IsCompleted);
+            foreach (var timer in doFechado)
+                timer.Start();
 
             var masterForm = new MasterForm();
             try

@@ -69,8 +69,9 @@ namespace BootWhats.Forms.ContasDoWhatsApp.Conta01
         /// </summary>
         private bool _iniciouEnviosAutomaticos = false;
         /// <summary>
-        /// Set when the panel starts closing: a tick still running then does not start the static
-        /// timers again, which after a reopen are the new panel's.
+        /// Set when the panel starts closing. A tick still running then does not start the static
+        /// timers again, which after a reopen are the new panel's, and a later tick of this panel
+        /// (its timer started again by work still pending) stops its own timer and does nothing.
         /// </summary>
         private bool _fechando;
         /// <summary>
@@ -453,6 +454,11 @@ namespace BootWhats.Forms.ContasDoWhatsApp.Conta01
         /// </summary>
         private void VerificacoesIniciasTimer_Elapsed(object? sender, ElapsedEventArgs e)
         {
+            if (_fechando)
+            {
+                (sender as Timer)?.Stop();
+                return;
+            }
             TimerVerificacoesInicias(BootWhats.Handlers.Enum.EtimerAcao.Stop);
 
             // When the shared state asks the panel to close, all three timers are stopped before
@@ -477,6 +483,11 @@ namespace BootWhats.Forms.ContasDoWhatsApp.Conta01
         /// </summary>
         private void MonitorTimer_Elapsed(object? sender, ElapsedEventArgs e)
         {
+            if (_fechando)
+            {
+                (sender as Timer)?.Stop();
+                return;
+            }
             MonitorTimer.Stop();
 
             if (MasterForm.ContaDoWhatsApp01.FecharPainel)
@@ -638,6 +649,11 @@ namespace BootWhats.Forms.ContasDoWhatsApp.Conta01
         /// </summary>
         private async void MotorDeEnvioTimer_Elapsed(object? sender, ElapsedEventArgs e)
         {
+            if (_fechando)
+            {
+                (sender as Timer)?.Stop();
+                return;
+            }
             try
             {
                 MonitorTimer.Stop();
