@@ -97,6 +97,16 @@ namespace BootWhats.Tests
             }
         }
 
+        /// <summary>The panel's start with its own timers (short intervals) until it is connected and sending.</summary>
+        private void Conectar()
+        {
+            MasterForm.ContaDoWhatsApp01.LimiteDeEnvioPorDia = 0;
+            ContaWhatsApp01.VerificacoesIniciasTimer.Interval = 50;
+            ContaWhatsApp01.MonitorTimer.Interval = 50;
+            ContaWhatsApp01.VerificacoesIniciasTimer.Start();
+            Esperar(() => !MasterForm.ContaDoWhatsApp01.EnvioParado && _painel.labelStatus.Text == "Conectado ao WhatsApp");
+        }
+
         /// <summary>A queued request for this campaign, loaded back from the base as the intake does.</summary>
         private static MensagemSolicitada Enfileirar(string telefone, string texto, Guid campanhaId, bool imagens = false)
         {
@@ -135,12 +145,7 @@ namespace BootWhats.Tests
         [Fact]
         public void PainelConectaGuardaONumeroNaConta1EMonitora()
         {
-            MasterForm.ContaDoWhatsApp01.LimiteDeEnvioPorDia = 0;
-            ContaWhatsApp01.VerificacoesIniciasTimer.Interval = 50;
-            ContaWhatsApp01.MonitorTimer.Interval = 50;
-            ContaWhatsApp01.VerificacoesIniciasTimer.Start();
-
-            Esperar(() => !MasterForm.ContaDoWhatsApp01.EnvioParado && _painel.labelStatus.Text == "Conectado ao WhatsApp");
+            Conectar();
             bool enviando = ContaWhatsApp01.MotorDeEnvioTimer.Enabled;
             Parar();
 
@@ -159,12 +164,8 @@ namespace BootWhats.Tests
         [Fact]
         public void PainelFechadoEAbertoDeNovoConecta()
         {
-            MasterForm.ContaDoWhatsApp01.LimiteDeEnvioPorDia = 0;
             _painel.Show();
-            ContaWhatsApp01.VerificacoesIniciasTimer.Interval = 50;
-            ContaWhatsApp01.MonitorTimer.Interval = 50;
-            ContaWhatsApp01.VerificacoesIniciasTimer.Start();
-            Esperar(() => !MasterForm.ContaDoWhatsApp01.EnvioParado && _painel.labelStatus.Text == "Conectado ao WhatsApp");
+            Conectar();
             _painel.Close();
             // Work the closed panel left pending can start its timers again (the start-up check's
             // last pass starts the monitor): their ticks must not drive the new panel's timers.
