@@ -167,8 +167,8 @@ namespace BootWhats.Forms.Campanha
             }
 
             _mensagem = mensagemTratada;
-            // If storing the campaign fails, the error is shown and Close is called, and execution
-            // then continues to the lines below this block.
+            // If storing the campaign fails, the error is shown, Close is called and the method
+            // returns without queuing messages.
             try
             {
                 var campanha = new Model.Campanha
@@ -191,6 +191,7 @@ namespace BootWhats.Forms.Campanha
             {
                 MessageBox.Show("Erro: " + ex.Message);
                 Close();
+                return;
             }
 
             // Runs ProgressWorkerMethodProcessarContatosDaLista behind a wait window. The message
