@@ -130,7 +130,7 @@ namespace BootWhats.Forms.Campanha.Handlers
             int contador = 0;
             foreach (string coluna in colunasPreenchidas)
             {
-                if (coluna != "NomeDoDestinatario" && coluna != "Telefone1" && coluna != "Telefone2" && coluna != "Telefone3" && coluna != "Telefone4")
+                if (coluna != "NomeCompleto" && coluna != "Telefone1" && coluna != "Telefone2" && coluna != "Telefone3" && coluna != "Telefone4")
                 {
                     contador++;
                 }
@@ -272,13 +272,15 @@ namespace BootWhats.Forms.Campanha.Handlers
                     // A missing or unparsable birth date lands in the catch and leaves
                     // dataDeEnvioTratada as "".
                     DateTime dataDeNascimento = Convert.ToDateTime(contato.Cells["DataDeNascimento"].Value.ToString()); 
-                    dataDeEnvioTratada = $"{DateTime.Now.Year}/{dataDeNascimento.Month}/{dataDeNascimento.Day}";
+                    DateTime aniversarioNoAno = dataDeNascimento.AddYears(DateTime.Now.Year - dataDeNascimento.Year);
+                    dataDeEnvioTratada = $"{aniversarioNoAno.Year}/{aniversarioNoAno.Month}/{aniversarioNoAno.Day}";
                     DateTime dataCompletaDeEnvio = Convert.ToDateTime(dataDeEnvioTratada);
                     // The comparison uses today at midnight, so a birthday falling today is not
                     // pushed to next year.
                     if (dataCompletaDeEnvio < Convert.ToDateTime($"{DateTime.Now.Year}/{DateTime.Now.Month}/{DateTime.Now.Day}"))
                     {
-                        dataDeEnvioTratada = $"{DateTime.Now.AddYears(1).Year}/{dataDeNascimento.Month}/{dataDeNascimento.Day}";
+                        DateTime aniversarioNoProximoAno = dataDeNascimento.AddYears(DateTime.Now.Year + 1 - dataDeNascimento.Year);
+                        dataDeEnvioTratada = $"{aniversarioNoProximoAno.Year}/{aniversarioNoProximoAno.Month}/{aniversarioNoProximoAno.Day}";
                     }
                 }
                 catch (Exception e)
