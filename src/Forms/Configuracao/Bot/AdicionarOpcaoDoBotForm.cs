@@ -242,6 +242,7 @@ namespace BootWhats.Forms.Configuracao.Bot
                 catch (Exception ex)
                 {
                     MessageBox.Show("Ocorreu um erro: " + ex.Message);
+                    return;
                 }
 
                 // Replaces the shared option list on MasterForm with the licence's options ordered
@@ -465,9 +466,9 @@ namespace BootWhats.Forms.Configuracao.Bot
             dialog.Multiselect = false;
             dialog.Filter = ("Image Files(*.pdf; *.doc; *.docx; *.xls; *.xlsx; *.txt)|*.pdf; *.doc; *.docx; *.xls; *.xlsx; *.txt");
             dialog.ShowDialog();
-            // The extension is the second dot-separated piece of the file name: "relatorio.pdf"
+            // The extension is the last dot-separated piece of the file name: "relatorio.pdf"
             // yields "pdf".
-            var extcomPonto = dialog.SafeFileName.Split('.');
+            var extcomPonto = new[] { Path.GetFileNameWithoutExtension(dialog.SafeFileName), Path.GetExtension(dialog.SafeFileName).TrimStart('.') };
             // Multiselect is off, so the loop runs once per pick, and not at all when FileNames is
             // empty.
             foreach (String file in dialog.FileNames)
@@ -533,7 +534,7 @@ namespace BootWhats.Forms.Configuracao.Bot
         /// </summary>
         private void buttonRemoverDocumento_Click(object sender, EventArgs e)
         {
-            var extcomPonto = _nomeDoDocumento.Split('.');
+            var extcomPonto = new[] { Path.GetFileNameWithoutExtension(_nomeDoDocumento), Path.GetExtension(_nomeDoDocumento).TrimStart('.') };
             if (System.IO.File.Exists(CaminhoLocal.Mapear(string.Format($@"C:\\EvnoVex\\BooTWhats\\arquivos\\opcaodobot\\{_opcaoId}.{extcomPonto[1]}"))))
             {
                 System.IO.File.Delete(CaminhoLocal.Mapear(string.Format($@"C:\\EvnoVex\\BooTWhats\\arquivos\\opcaodobot\\{_opcaoId}.{extcomPonto[1]}")));
