@@ -223,9 +223,9 @@ namespace BootWhats.Forms.Configuracao.Bot
 
             string ddd = MasterForm.InformacaoDoSistema.Configuracao.DddPadrao.ToString();
             foreach (var opcao in opcoesTodos) {
-                // Every listed option must already have a label from the constructor, so it must
-                // sit within three levels of a root.
-                string Nivel = nivelAmigavels.Where(x => x.Id == opcao.Id).ToList()[0].Nome;
+                // An option with no label from the constructor, deeper than three levels or
+                // without a parent, shows its own Mensagem instead.
+                string Nivel = nivelAmigavels.Where(x => x.Id == opcao.Id).Select(x => x.Nome).FirstOrDefault() ?? opcao.Mensagem;
                 // The contact is formatted using the default value read from the configuration
                 // above.
                 string contato = Util.Tratartelefone(opcao.Contato, ddd, true);
