@@ -76,6 +76,9 @@ namespace BootWhats.Forms.ContasDoWhatsApp.Conta01
 
                             count = 0;
 
+                            // The recipient that reached the limit is handled again after the pause.
+                            i--;
+
                             bool cancelarSoliicitacao = true;
 
                             // Each pass sleeps 200 ms, and countSeconds runs from 0 until it
