@@ -54,10 +54,10 @@ namespace BootWhats.Forms.ContasDoWhatsApp.Conta01
                         if (MasterForm.ContaDoWhatsApp01.MensagemSolicitadas.Count > 0)
                         {
 
-                            // Waits synchronously for the login check. When it is false nothing is
+                            // Awaits the login check. When it is false nothing is
                             // sent, but the pause counter below is still reset, so the same
                             // message is tried only after another full pause.
-                            bool isLoggedIn = PrincipaisServico.isLoggedIn(contaWhatsApp, browser).Result;
+                            bool isLoggedIn = await PrincipaisServico.isLoggedIn(contaWhatsApp, browser);
 
                             if (isLoggedIn)
                             {
