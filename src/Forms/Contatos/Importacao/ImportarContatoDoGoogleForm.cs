@@ -53,9 +53,9 @@
                 this.comboBoxEmailDoGoogle.ValueMember = null;
                 this.comboBoxEmailDoGoogle.DisplayMember = "Email";
                 this.comboBoxEmailDoGoogle.DataSource = email2;
-                // The form needs at least one linked account: setting index 0 on an empty list
-                // throws.
-                this.comboBoxEmailDoGoogle.SelectedIndex = 0;
+                // Index 0 is selected only when at least one linked account exists.
+                if (email2.Count > 0)
+                    this.comboBoxEmailDoGoogle.SelectedIndex = 0;
             }
 
             private void buttonIniciar_Click(object sender, EventArgs e)
