@@ -1,6 +1,6 @@
 /*
  * Shows the stored contacts of the current entity and license in a read-only grid and narrows them
- * as the user types or picks an e-mail. The contacts are copied into a four-column DataTable bound
+ * as the user types or picks an e-mail. The contacts are copied into a five-column DataTable bound
  * to the grid. Each filter event wraps the grid's current source in a new BindingSource and sets a
  * row-filter string built from escaped LIKE clauses. The field below keeps the unfiltered count,
  * so the label can show "shown of total".
@@ -50,6 +50,8 @@ namespace BootWhats.Forms.Contatos
             dt.Columns.Add("NomeCompleto");
             dt.Columns.Add("Telefone01");
             dt.Columns.Add("EmailQueContatoEstaCadastado");
+            // Hidden from the grid, whose columns are made again at each filter, but read by the filter.
+            dt.Columns.Add("NomeCompletoSemAcento").ColumnMapping = MappingType.Hidden;
 
             // Fetches every contact, then keeps in memory only those whose entity and license
             // match the ones the system has in use.
@@ -65,6 +67,7 @@ namespace BootWhats.Forms.Contatos
                 dr[1] = item.NomeCompleto.Replace("  "," ").TrimEnd();
                 dr[2] = item.Telefone01 ;
                 dr[3] = item.EmailContatoEstaCadastado ;
+                dr[4] = RemoveDiacritics(dr[1].ToString());
 
                 dt.Rows.Add(dr);
 
@@ -102,10 +105,10 @@ namespace BootWhats.Forms.Contatos
             {
                 if (word != "")
                 {
-                    // Each word must appear somewhere in the name, so "ana silva" gives
-                    // "[NomeCompleto] LIKE'%ana%' AND [NomeCompleto] LIKE'%silva%'". With blank
+                    // Each word must appear somewhere in the unaccented name, so "ana silva" gives
+                    // "[NomeCompletoSemAcento] LIKE'%ana%' AND [NomeCompletoSemAcento] LIKE'%silva%'". With blank
                     // text the list stays empty and the name filter is empty.
-                    listAnd.Add("[NomeCompleto] LIKE'%" + EscaparValorDoFiltro(word) + "%'");
+                    listAnd.Add("[NomeCompletoSemAcento] LIKE'%" + EscaparValorDoFiltro(word) + "%'");
                 }
                 
 
