@@ -89,7 +89,7 @@ namespace BootWhats.Forms.ListaDeEnvio.Extension
                         // A cell still showing the prompt stops the whole check at the first such
                         // column; for example, a prompt left in the third column reports column 3,
                         // since cont is 2 there.
-                        if (cell.EditedFormattedValue != null && cell.EditedFormattedValue == (object)"Informe o tipo desta coluna")
+                        if (cell.EditedFormattedValue != null && cell.EditedFormattedValue.ToString() == "Informe o tipo desta coluna")
                         {
                             System.Windows.Forms.MessageBox.Show($"Favor informe o tipo da coluna {cont + 1}");
                             return;
