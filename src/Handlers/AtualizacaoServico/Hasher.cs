@@ -17,11 +17,11 @@ namespace BootWhats.Handlers.AtualizacaoServico
             switch (algo)
             {
                 case HashType.MD5:
-                    return MakeHashString(MD5.Create().ComputeHash(new FileStream(filePath, FileMode.Open)));
+                    using (FileStream _Fs = new FileStream(filePath, FileMode.Open)) return MakeHashString(MD5.Create().ComputeHash(_Fs));
                 case HashType.SHA1:
-                    return MakeHashString(SHA1.Create().ComputeHash(new FileStream(filePath, FileMode.Open)));
+                    using (FileStream _Fs = new FileStream(filePath, FileMode.Open)) return MakeHashString(SHA1.Create().ComputeHash(_Fs));
                 case HashType.SHA512:
-                    return MakeHashString(SHA512.Create().ComputeHash(new FileStream(filePath, FileMode.Open)));
+                    using (FileStream _Fs = new FileStream(filePath, FileMode.Open)) return MakeHashString(SHA512.Create().ComputeHash(_Fs));
 
             }
             return "";
