@@ -164,7 +164,7 @@ namespace BootWhats.Handlers.CampanhaServico
             int quantidadeColunaVariaveis = 0;
             foreach (var coluna in colunasPreenchidas)
             {
-                if (coluna != "NomeDoDestinatario" && coluna != "Telefone1" && coluna != "Telefone2" && coluna != "Telefone3" && coluna != "Telefone4" && coluna != "Telefone5" && coluna != "Telefone6")
+                if (coluna != "NomeDoDestinatario" && coluna != "NomeCompleto" && coluna != "Telefone1" && coluna != "Telefone2" && coluna != "Telefone3" && coluna != "Telefone4" && coluna != "Telefone5" && coluna != "Telefone6")
                 {
                     quantidadeColunaVariaveis = quantidadeColunaVariaveis + 1;
                 }
@@ -173,9 +173,9 @@ namespace BootWhats.Handlers.CampanhaServico
             int contador = 0;
             foreach (var item in colunasPreenchidas)
             {
-                // The second pass copies the kept names in their original order. Any slot it does
-                // not fill stays null, and the null checks below skip such slots.
-                if (item != "NomeCompleto" && item != "Telefone1" && item != "Telefone2" && item != "Telefone3" && item != "Telefone4" && item != "Telefone5" && item != "Telefone6")
+                // The second pass copies the kept names in their original order, with the same
+                // exclusions as the first, so it fills every slot.
+                if (item != "NomeDoDestinatario" && item != "NomeCompleto" && item != "Telefone1" && item != "Telefone2" && item != "Telefone3" && item != "Telefone4" && item != "Telefone5" && item != "Telefone6")
                 {
                     variaveisGeradasDoArquivo[contador] = item;
                     contador++;
