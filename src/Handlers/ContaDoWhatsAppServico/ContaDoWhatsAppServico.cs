@@ -122,9 +122,21 @@ namespace BootWhats.Handlers.ContaDoWhatsAppServico
                     else
                     {
                         MessageBox.Show("Seu limite de contas do WhatsApp foi atingida por favor exclua uma conta para adicionar uma nova conta.");
-                        // The panel flagged to close is always account 01's, whatever slot was
-                        // requested.
-                        MasterForm.ContaDoWhatsApp01.FecharPainel = true;
+                        // The panel flagged to close is the requested slot's.
+                        switch (numeroDaConta)
+                        {
+                            case 1:
+                                MasterForm.ContaDoWhatsApp01.FecharPainel = true;
+                                break;
+                            case 2:
+                                MasterForm.ContaDoWhatsApp02.FecharPainel = true;
+                                break;
+                            case 3:
+                                MasterForm.ContaDoWhatsApp03.FecharPainel = true;
+                                break;
+                            default:
+                                break;
+                        }
                     }
 
 
@@ -174,7 +186,20 @@ namespace BootWhats.Handlers.ContaDoWhatsAppServico
                             else
                             {
                                 MessageBox.Show("Seu limite de contas do WhatsApp foi atingida por favor exclua uma conta para adicionar uma nova conta.");
-                                MasterForm.ContaDoWhatsApp01.FecharPainel = true;
+                                switch (numeroDaConta)
+                                {
+                                    case 1:
+                                        MasterForm.ContaDoWhatsApp01.FecharPainel = true;
+                                        break;
+                                    case 2:
+                                        MasterForm.ContaDoWhatsApp02.FecharPainel = true;
+                                        break;
+                                    case 3:
+                                        MasterForm.ContaDoWhatsApp03.FecharPainel = true;
+                                        break;
+                                    default:
+                                        break;
+                                }
                             }
                         }
                     }
@@ -384,7 +409,10 @@ namespace BootWhats.Handlers.ContaDoWhatsAppServico
             {
                 var htmlSource = await browser.CoreWebView2.ExecuteScriptAsync("document.documentElement.outerHTML");
 
+                htmlSource = JToken.Parse(htmlSource).ToString();
+
                 HtmlAgilityPack.HtmlDocument doc = new HtmlAgilityPack.HtmlDocument();
+                doc.LoadHtml(htmlSource);
 
 
 
@@ -434,6 +462,8 @@ namespace BootWhats.Handlers.ContaDoWhatsAppServico
 
                 await contaWhatsApp.InvokeAsync(async () =>
                 {
+                    try
+                    {
                     var htmlSource = await browser.CoreWebView2.ExecuteScriptAsync("document.documentElement.outerHTML");
 
                     // Parsing the JSON string and taking its value turns the escaped script result
@@ -493,6 +523,9 @@ namespace BootWhats.Handlers.ContaDoWhatsAppServico
                         default:
                             break;
                     }
+                    }
+                    catch (Exception)
+                    { }
                 });
 
 
