@@ -605,8 +605,8 @@ namespace BootWhats.Handlers.ContatoDoGooleServico
                 }
 
                 // A structured birthday keeps its month and day, and a missing year becomes 1900.
-                // Without a structured date, the free-text form is parsed by Convert.ToDateTime
-                // under the current culture.
+                // Without a structured date, the free-text form is parsed under the current
+                // culture, and text that does not parse leaves the birthday unset.
                 if (dado.Birthdays != null && dado.Birthdays[0].Date != null)
                 {
                     eventArgs.birthday = new DateTime(dado.Birthdays[0].Date.Year ?? 1900,
@@ -616,9 +616,9 @@ namespace BootWhats.Handlers.ContatoDoGooleServico
                 }
                 else
                 {
-                    if (dado.Birthdays != null)
+                    if (dado.Birthdays != null && DateTime.TryParse(dado.Birthdays[0].Text, out DateTime aniversario))
                     {
-                        eventArgs.birthday = Convert.ToDateTime(dado.Birthdays[0].Text);
+                        eventArgs.birthday = aniversario;
                     }
                 }
 
