@@ -27,6 +27,7 @@ namespace BootWhats.Handlers.Extension.MasterFormExtension
 
             while (MasterForm.InformacaoDoSistema.AtualizacaoNessaria == true)
             {
+                Application.DoEvents();
                 if (MasterForm.InformacaoDoSistema.AtualizacaoNessaria == false)
                 {
                     return;
