@@ -197,13 +197,15 @@ namespace BootWhats.Handlers.MensagemSolicitadaServico
                 try
                 {
                     DateTime dataDeNascimento = Convert.ToDateTime(contato.Cells["DataDeNascimento"].Value.ToString());
-                    dataDeEnvioTexto = String.Format("{0}/{1}/{2}", DateTime.Now.Year, dataDeNascimento.Month, dataDeNascimento.Day);
+                    int diaDoAniversario = Math.Min(dataDeNascimento.Day, DateTime.DaysInMonth(DateTime.Now.Year, dataDeNascimento.Month));
+                    dataDeEnvioTexto = String.Format("{0}/{1}/{2}", DateTime.Now.Year, dataDeNascimento.Month, diaDoAniversario);
                     DateTime dataDeEnvio2 = Convert.ToDateTime(dataDeEnvioTexto);
                     // Today's date is rebuilt without its time, so a birthday falling today
                     // compares equal and is still sent today rather than moved a year ahead.
                     if (dataDeEnvio2 < Convert.ToDateTime(String.Format("{0}/{1}/{2}", DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day)))
                     {
-                        dataDeEnvioTexto = String.Format("{0}/{1}/{2}", DateTime.Now.AddYears(1).Year, dataDeNascimento.Month, dataDeNascimento.Day);
+                        int anoSeguinte = DateTime.Now.AddYears(1).Year;
+                        dataDeEnvioTexto = String.Format("{0}/{1}/{2}", anoSeguinte, dataDeNascimento.Month, Math.Min(dataDeNascimento.Day, DateTime.DaysInMonth(anoSeguinte, dataDeNascimento.Month)));
                     }                    
                 }
                 catch (Exception) { }
