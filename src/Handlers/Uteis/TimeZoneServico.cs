@@ -8,6 +8,7 @@ using System;
 using System.Net;
 using System.Threading;
 using System.Linq;
+using System.Globalization;
 
 namespace BootWhats.Handlers.Uteis
 {
@@ -76,9 +77,9 @@ namespace BootWhats.Handlers.Uteis
         }
 
         /// <summary>
-        /// Joins the fields as "day/month/year h:m:s" and parses them with the current culture, so
-        /// the field order depends on it. For example, day 5, month 3, hours 14, minutes 7 and
-        /// seconds 9 give "5/3/&lt;year&gt; 14:7:9", read as 5 March under a day-first culture. A
+        /// Joins the fields as "month/day/year h:m:s" and parses them with the invariant culture, so
+        /// the result does not depend on the current culture. For example, day 5, month 3, hours 14,
+        /// minutes 7 and seconds 9 give "3/5/&lt;year&gt; 14:7:9", read as 5 March. A
         /// text that does not parse throws, which Brasil catches and retries.
         /// </summary>
         static DateTime TratarTimeZone(string response)
@@ -87,7 +88,7 @@ namespace BootWhats.Handlers.Uteis
 
             var timeZone = JsonConvert.DeserializeObject<TimeZoneResponseV2>(response);
 
-            DateTime agora = Convert.ToDateTime(timeZone.day + "/" + timeZone.month + "/" + timeZone.year + " " + timeZone.hours + ":" + timeZone.minutes + ":" + timeZone.seconds);
+            DateTime agora = Convert.ToDateTime(timeZone.month + "/" + timeZone.day + "/" + timeZone.year + " " + timeZone.hours + ":" + timeZone.minutes + ":" + timeZone.seconds, CultureInfo.InvariantCulture);
 
             Retorno = agora;
 
