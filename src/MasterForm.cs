@@ -133,23 +133,21 @@ namespace BootWhats
         private void ProcessarCampanhaTimer_Elapsed(object sender, ElapsedEventArgs e)
         {
             MasterForm.ProcessarCampanhaTimer.Stop();
+            try
+            {
 
             var mensagemSolicitadas = ApiBootWhatsService.GetMensagemSolicitada();
             try
             {
                 // Any exception from the handoff is swallowed, so the cycle still goes on to the
-                // deletion and the per-account loading.
+                // per-account loading. The batch is deleted only after the handoff succeeds, so a
+                // failed batch is seen again on the next tick.
                 MensagemSolicitadaServico.SolicitarMensagemApi(mensagemSolicitadas);
+                ApiBootWhatsService.ApagarMensagens(mensagemSolicitadas);
             }
             catch (Exception)
             {
 
-            }
-            finally
-            {
-                // Sits in finally, so the fetched batch is deleted whether the handoff succeeded
-                // or threw. The next tick therefore never sees the same batch again.
-                ApiBootWhatsService.ApagarMensagens(mensagemSolicitadas);
             }
 
             // An account counts as connected only when its treated number is neither null nor
@@ -164,7 +162,11 @@ namespace BootWhats
             {
                 ProcessarCampanhaExtension.CarregarMensagensSolicitadaParaContaDoWhatsApp02(this);
             }
+            }
+            finally
+            {
             MasterForm.ProcessarCampanhaTimer.Start();
+            }
         }
 
         /// <summary>
