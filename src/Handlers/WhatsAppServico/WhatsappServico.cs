@@ -984,6 +984,17 @@ namespace BootWhats.Handlers.WhatsAppServico
             else
                 action();
         }
+        /// <summary>
+        /// Runs the asynchronous action on the form's UI thread and completes when the task it
+        /// returns completes, so its result and any exception reach the caller.
+        /// </summary>
+        private static async Task InvokeAsync(this ContaWhatsApp01 contaWhatsApp, Func<Task> action)
+        {
+            if (contaWhatsApp.InvokeRequired)
+                await (Task)await Task.Factory.FromAsync<object>(contaWhatsApp.BeginInvoke(action), contaWhatsApp.EndInvoke);
+            else
+                await action();
+        }
 
         public static List<chat> ListarChatsComNovasMensagemDoWa(WebView2 browser)
         {
