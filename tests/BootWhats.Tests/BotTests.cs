@@ -203,6 +203,22 @@ namespace BootWhats.Tests
             Assert.Equal(new[] { suporte.Id, financeiro.Id }, MasterForm.InformacoeDoChatBot.OpcaoDeEscolhaDoChat.Select(x => x.Id));
         }
 
+        /// <summary>A fourth level has no path label from the list, so it shows its own text.</summary>
+        [Fact]
+        public void OpcaoNoQuartoNivelApareceNaLista()
+        {
+            var vendas = Opcao("Vendas", "Opcao", 1);
+            var novos = Opcao("Novos", "Opcao", 1, vendas);
+            var planos = Opcao("Planos", "Opcao", 1, novos);
+            Opcao("Detalhes", "Url", 1, planos, "https://detalhes.example");
+            using (var lista = new OpcaoDeEscolhaDoBotForm())
+            {
+                lista.Show();
+                Assert.Equal(new[] { "Detalhes", "Vendas", "Vendas > Novos", "Vendas > Novos > Planos" },
+                    lista.dataGridViewOpcoesDoBot.Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).Select(r => (string)r.Cells["Nivel"].Value));
+            }
+        }
+
         [Fact]
         public void EscolhasDoMenu()
         {

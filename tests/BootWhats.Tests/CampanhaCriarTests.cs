@@ -191,6 +191,26 @@ namespace BootWhats.Tests
             }
         }
 
+        /// <summary>A birthday on 29 February is sent on a February day of the coming year, leap or not.</summary>
+        [Fact]
+        public void AniversarianteDe29DeFevereiroGanhaDataDeEnvio()
+        {
+            var form = new CriarCampanhaForm();
+            form.Show();
+            var campanhaId = form.CampanhaId;
+            var arquivo = Arquivo("csv", "Nome,Celular,Nascimento\nBissexto Silva,5511911119001,29/02/2000\n");
+            ComDialogos(() => Clicar(form, "toolStripButtonContatosDeArquivo_Click"),
+                dialogo => Clicar(Tipar((CriarListaParaEnvioImediatoForm)dialogo, arquivo, "NomeCompleto", "Telefone1", "Data de Nascimento"), "buttonCriarLista_Click"));
+            Assert.Equal("Aniversariante", form.comboBoxTipoDaCampanha.Text);
+            form.textBoxTitulo.Text = "Aniversário " + Guid.NewGuid().ToString("N").Substring(0, 6);
+            form.richTextBoxMensagem.Text = "Parabéns!";
+            ComDialogos(() => Clicar(form, "buttonIniciar_Click"));
+
+            var envio = MensagemSolicitadaRepository.GetListAll("").Single(m => m.CampanhaId == campanhaId).DataParaEnvio;
+            Assert.Equal(2, envio.Month);
+            Assert.InRange(envio, DateTime.Today, DateTime.Today.AddYears(1));
+        }
+
         [Fact]
         public void ListaSalvaVoltaParaUmaNovaCampanha()
         {

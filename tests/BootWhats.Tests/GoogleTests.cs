@@ -147,6 +147,9 @@ namespace BootWhats.Tests
                 // Accents typed are dropped, and every word must be in the name.
                 Campo<TextBox>(form, "textBoxBusca").Text = "zéferino";
                 Assert.Equal($"2 contatos de um total de {total}", rotulo.Text);
+                // A stored accented name is found by the word with or without its accents.
+                Campo<TextBox>(form, "textBoxBusca").Text = "anastacio";
+                Assert.Equal($"1 contatos de um total de {total}", rotulo.Text);
 
                 combo.SelectedIndex = combo.FindStringExact(emailA);
                 Assert.Equal($"2 contatos de um total de {total}", rotulo.Text);
@@ -194,6 +197,9 @@ namespace BootWhats.Tests
                 new MensagemSolicitada { Id = Guid.NewGuid(), NomeDoDestinatario = "Outro Destinatario", TelefoneDoDestinatario = "5511955550003" },
                 new MensagemSolicitada { Id = Guid.NewGuid(), NomeDoDestinatario = "Mais Um Destinatario", TelefoneDoDestinatario = "5511955550004" }
             };
+            // Eleven new ones in all: the eleventh comes after the pause taken every ten.
+            for (var i = 5; i <= 12; i++)
+                MasterForm.ContaDoWhatsApp01.MensagemSolicitadas.Add(new MensagemSolicitada { Id = Guid.NewGuid(), NomeDoDestinatario = "Destinatario " + i, TelefoneDoDestinatario = "55119555500" + i.ToString("00") });
             MasterForm.ContaDoWhatsApp01.VerificarCadastroDosContatos = true;
             MasterForm.InformacaoDoSistema.ConfiguracaoAdicional.CadastroAutomaticoContatoNoGoogle = true;
             var limite = MasterForm.ContaDoWhatsApp01.LimiteDeEnvioPorDia;
@@ -234,6 +240,7 @@ namespace BootWhats.Tests
             var daConta = ContatoRepository.GetListAll("").Where(x => x.EmailContatoEstaCadastado == email).ToList();
             Assert.Single(daConta, x => x.Telefone01 == "5511955550001");
             Assert.Equal(new[] { "Novo Destinatario", "Outro Destinatario", "Mais Um Destinatario" }, new[] { "5511955550002", "5511955550003", "5511955550004" }.Select(t => daConta.Single(x => x.Telefone01 == t).NomeCompleto));
+            Assert.All(Enumerable.Range(5, 8), i => Assert.Equal("Destinatario " + i, daConta.Single(x => x.Telefone01 == "55119555500" + i.ToString("00")).NomeCompleto));
         }
 }
 }
