@@ -21,7 +21,7 @@ using Xunit;
 namespace BootWhats.Tests
 {
     /// <summary>
-    /// JOBS 16: a API local pelo ApiForm, ligada numa porta livre, atendida por HTTP, desligada no fim.
+    /// A API local pelo ApiForm, ligada numa porta livre, atendida por HTTP, desligada no fim.
     /// </summary>
     public class ApiTests : IDisposable
     {

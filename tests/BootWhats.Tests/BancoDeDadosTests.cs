@@ -16,7 +16,7 @@ using Xunit;
 namespace BootWhats.Tests
 {
     /// <summary>
-    /// Issue 3: every repository writes, reads back, updates, lists and removes a row in the real
+    /// Every repository writes, reads back, updates, lists and removes a row in the real
     /// embedded databases of the working folder (related repositories together), and the start's
     /// database check runs again on existing databases, old ones included.
     /// </summary>

@@ -21,7 +21,7 @@ using Xunit;
 namespace BootWhats.Tests
 {
     /// <summary>
-    /// JOBS 18-21: bot settings, the options screens, the replies chosen by BotServico through the
+    /// Bot settings, the options screens, the replies chosen by BotServico through the
     /// WhatsApp Web stand-in (its outbox) and the conversation viewer.
     /// </summary>
     public class BotTests

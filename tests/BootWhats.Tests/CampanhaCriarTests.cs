@@ -30,7 +30,7 @@ using Xunit;
 namespace BootWhats.Tests
 {
     /// <summary>
-    /// JOBS 10-12: CriarCampanhaForm with contacts from a file (each format through the form's own
+    /// CriarCampanhaForm with contacts from a file (each format through the form's own
     /// loaders), start, saved lists, export and the business search of the online stand-in.
     /// </summary>
     public class CampanhaCriarTests

@@ -15,7 +15,7 @@ using Xunit;
 namespace BootWhats.Tests
 {
     /// <summary>
-    /// JOBS 13 (ListarCampanhasForm: load, pause, resume, delete) and 4 (MotorTimer refreshing the
+    /// ListarCampanhasForm (load, pause, resume, delete) and MotorTimer (refreshing the
     /// main panel's labels and campaign grid).
     /// </summary>
     public class CampanhaListarTests

@@ -15,7 +15,7 @@ using Xunit;
 
 namespace BootWhats.Tests
 {
-    /// <summary>JOBS 14, 15 and 17: the basic settings, the WhatsApp account slots and the about form.</summary>
+    /// <summary>The basic settings, the WhatsApp account slots and the about form.</summary>
     public class ConfiguracaoTests
     {
         public ConfiguracaoTests()

@@ -21,7 +21,7 @@ using Xunit;
 namespace BootWhats.Tests
 {
     /// <summary>
-    /// JOBS 22-25: Google accounts (through the sign-in stand-in), import, contact list, and the
+    /// Google accounts (through the sign-in stand-in), import, contact list, and the
     /// automatic registration of a loaded batch's recipients in panel 01.
     /// </summary>
     public class GoogleTests

@@ -12,7 +12,7 @@ using Xunit;
 namespace BootWhats.Tests
 {
     /// <summary>
-    /// JOBS 1-2: the start as Program.Main runs it (MasterForm shown, its Load runs the wait window:
+    /// The start as Program.Main runs it (MasterForm shown, its Load runs the wait window:
     /// folders, conf.txt, databases, licence). With no licence the stand-in refuses, the user gives
     /// up at the registration dialog and the program closes.
     /// </summary>

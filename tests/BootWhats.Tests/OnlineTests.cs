@@ -22,7 +22,7 @@ using Xunit;
 namespace BootWhats.Tests
 {
     /// <summary>
-    /// Issue 4 (JOBS 2, 5, 26, 27): the licence paths that need no licence against the refusing
+    /// The licence paths that need no licence against the refusing
     /// stand-in (stubs/Online), and, behind the licence, the online queue, usage history and push.
     /// </summary>
     public class OnlineTests

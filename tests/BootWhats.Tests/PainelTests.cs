@@ -22,7 +22,7 @@ using Xunit;
 namespace BootWhats.Tests
 {
     /// <summary>
-    /// JOBS 6-8: panel 01 against the WhatsApp Web stand-in: it connects (number masked, stored on
+    /// Panel 01 against the WhatsApp Web stand-in: it connects (number masked, stored on
     /// slot 1, monitor running) and sends its queue (outbox lines, MensagemProcessada rows, the
     /// day's count), and a number the page does not know ends as "not WhatsApp".
     /// </summary>
@@ -158,7 +158,7 @@ namespace BootWhats.Tests
         }
 
         /// <summary>
-        /// JOBS 6: panel 01 connected, closed with its own close and opened again by "Abrir Painel"
+        /// Panel 01 connected, closed with its own close and opened again by "Abrir Painel"
         /// in the same program connects again: no tick of the closed panel drives the new timers.
         /// </summary>
         [Fact]
@@ -193,7 +193,7 @@ namespace BootWhats.Tests
         }
 
         /// <summary>
-        /// JOBS 9: the browser keeps its profile in the folder the panel hands to it (Cookies/01),
+        /// The browser keeps its profile in the folder the panel hands to it (Cookies/01),
         /// and Disconnect empties that folder. The handler then
         /// relaunches Application.ExecutablePath, which here is the test host: every process this
         /// test host started during the click is killed before the test ends.
