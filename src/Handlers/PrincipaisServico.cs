@@ -25,15 +25,15 @@ namespace BootWhats.Handlers
         {
             await contaWhatsApp.InvokeAsync(async () =>
             {
-                string result2 = await browser.CoreWebView2.ExecuteScriptAsync(MasterForm.ScriptDoWhatsApp.InjectionJS2);
+                await browser.CoreWebView2.ExecuteScriptAsync(MasterForm.ScriptDoWhatsApp.InjectionJS2);
             });
             await contaWhatsApp.InvokeAsync(async () =>
             {
-                string result2 = await browser.CoreWebView2.ExecuteScriptAsync(MasterForm.ScriptDoWhatsApp.InjectionJS3);
+                await browser.CoreWebView2.ExecuteScriptAsync(MasterForm.ScriptDoWhatsApp.InjectionJS3);
             });
             await contaWhatsApp.InvokeAsync(async () =>
             {
-                string result2 = await browser.CoreWebView2.ExecuteScriptAsync(MasterForm.ScriptDoWhatsApp.InjectionJS4);
+                await browser.CoreWebView2.ExecuteScriptAsync(MasterForm.ScriptDoWhatsApp.InjectionJS4);
             });
         }
         public static async Task<string> CarregarNumeroDoCelularConectadoAsync(this ContaWhatsApp01 contaWhatsApp, WebView2 browser)
@@ -45,7 +45,6 @@ namespace BootWhats.Handlers
                 {
                     string _script1 = "WPP.conn.getMyUserId();";
                     string result = await browser.ExecuteScriptAsync(_script1);
-                    var resul = JsonConvert.SerializeObject(result);
                     // The result is read as a WhatsAppUserDto, and its Serialized value becomes
                     // the number. A JSON null deserialises to a null object and so gives an empty
                     // string.
@@ -70,7 +69,6 @@ namespace BootWhats.Handlers
                 {
                     string _script1 = $"WPP.whatsapp.functions.isLoggedIn();";
                     string result = await browser.ExecuteScriptAsync(_script1);
-                    var resul = JsonConvert.SerializeObject(result);
                     // A result of true or false maps straight to bool. Text that is not a boolean
                     // throws, and the catch leaves the result false.
                     retorno = JsonConvert.DeserializeObject<bool>(result);
@@ -91,7 +89,6 @@ namespace BootWhats.Handlers
                 {
                     string _script1 = $"WPP.whatsapp.functions.isLidMigrated();";
                     string result = await browser.ExecuteScriptAsync(_script1);
-                    var resul = JsonConvert.SerializeObject(result);
                     retorno = JsonConvert.DeserializeObject<bool>(result);
                 });
             }
