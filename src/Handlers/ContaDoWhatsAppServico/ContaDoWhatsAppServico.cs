@@ -123,20 +123,7 @@ namespace BootWhats.Handlers.ContaDoWhatsAppServico
                     {
                         MessageBox.Show("Seu limite de contas do WhatsApp foi atingida por favor exclua uma conta para adicionar uma nova conta.");
                         // The panel flagged to close is the requested slot's.
-                        switch (numeroDaConta)
-                        {
-                            case 1:
-                                MasterForm.ContaDoWhatsApp01.FecharPainel = true;
-                                break;
-                            case 2:
-                                MasterForm.ContaDoWhatsApp02.FecharPainel = true;
-                                break;
-                            case 3:
-                                MasterForm.ContaDoWhatsApp03.FecharPainel = true;
-                                break;
-                            default:
-                                break;
-                        }
+                        FecharPainelDaConta(numeroDaConta);
                     }
 
 
@@ -186,20 +173,7 @@ namespace BootWhats.Handlers.ContaDoWhatsAppServico
                             else
                             {
                                 MessageBox.Show("Seu limite de contas do WhatsApp foi atingida por favor exclua uma conta para adicionar uma nova conta.");
-                                switch (numeroDaConta)
-                                {
-                                    case 1:
-                                        MasterForm.ContaDoWhatsApp01.FecharPainel = true;
-                                        break;
-                                    case 2:
-                                        MasterForm.ContaDoWhatsApp02.FecharPainel = true;
-                                        break;
-                                    case 3:
-                                        MasterForm.ContaDoWhatsApp03.FecharPainel = true;
-                                        break;
-                                    default:
-                                        break;
-                                }
+                                FecharPainelDaConta(numeroDaConta);
                             }
                         }
                     }
@@ -246,25 +220,33 @@ namespace BootWhats.Handlers.ContaDoWhatsAppServico
 
                         // Uses the slot number read before the wipe to flag that slot's panel to
                         // close; rows on slots 0, 4 or 5 are wiped without setting any panel flag.
-                        switch (item.NumeroDaConta)
-                        {
-                            case 1:
-                                MasterForm.ContaDoWhatsApp01.FecharPainel = true;
-                                break;
-                            case 2:
-                                MasterForm.ContaDoWhatsApp02.FecharPainel = true;
-                                break;
-                            case 3:
-                                MasterForm.ContaDoWhatsApp03.FecharPainel = true;
-                                break;
-                            default:
-                                break;
-                        }
+                        FecharPainelDaConta(item.NumeroDaConta);
                     }
                 }
             }
 
 
+        }
+
+        /// <summary>
+        /// Flags the panel of slot 1, 2 or 3 to close; any other slot flags none.
+        /// </summary>
+        private static void FecharPainelDaConta(int numeroDaConta)
+        {
+            switch (numeroDaConta)
+            {
+                case 1:
+                    MasterForm.ContaDoWhatsApp01.FecharPainel = true;
+                    break;
+                case 2:
+                    MasterForm.ContaDoWhatsApp02.FecharPainel = true;
+                    break;
+                case 3:
+                    MasterForm.ContaDoWhatsApp03.FecharPainel = true;
+                    break;
+                default:
+                    break;
+            }
         }
 
         /// <summary>
