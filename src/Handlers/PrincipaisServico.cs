@@ -114,7 +114,7 @@ namespace BootWhats.Handlers
         /// Runs the asynchronous action on the form's UI thread and completes when the task it
         /// returns completes, so its result and any exception reach the caller.
         /// </summary>
-        private static async Task InvokeAsync(this ContaWhatsApp01 contaWhatsApp, Func<Task> action)
+        internal static async Task InvokeAsync(this ContaWhatsApp01 contaWhatsApp, Func<Task> action)
         {
             if (contaWhatsApp.InvokeRequired)
                 await (Task)await Task.Factory.FromAsync<object>(contaWhatsApp.BeginInvoke(action), contaWhatsApp.EndInvoke);

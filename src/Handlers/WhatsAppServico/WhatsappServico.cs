@@ -985,16 +985,9 @@ namespace BootWhats.Handlers.WhatsAppServico
                 action();
         }
         /// <summary>
-        /// Runs the asynchronous action on the form's UI thread and completes when the task it
-        /// returns completes, so its result and any exception reach the caller.
+        /// Awaits the asynchronous action on the form's UI thread, as PrincipaisServico does.
         /// </summary>
-        private static async Task InvokeAsync(this ContaWhatsApp01 contaWhatsApp, Func<Task> action)
-        {
-            if (contaWhatsApp.InvokeRequired)
-                await (Task)await Task.Factory.FromAsync<object>(contaWhatsApp.BeginInvoke(action), contaWhatsApp.EndInvoke);
-            else
-                await action();
-        }
+        private static Task InvokeAsync(this ContaWhatsApp01 contaWhatsApp, Func<Task> action) => PrincipaisServico.InvokeAsync(contaWhatsApp, action);
 
         public static List<chat> ListarChatsComNovasMensagemDoWa(WebView2 browser)
         {
