@@ -212,7 +212,7 @@ namespace BootWhats.Handlers.WhatsAppServico
             }
 
         }
-        private static async void EnviarTexto(this ContaWhatsApp01 contaWhatsApp, MensagemSolicitada mensagem, WebView2 browser)
+        private static async Task EnviarTexto(this ContaWhatsApp01 contaWhatsApp, MensagemSolicitada mensagem, WebView2 browser)
         {
 
             string numeroDetinatario = mensagem.TelefoneDoDestinatario;
@@ -809,7 +809,7 @@ namespace BootWhats.Handlers.WhatsAppServico
 
                 if (mensagem.SomenteTexto)
                 {
-                    EnviarTexto(contaWhatsApp, mensagem, browser);
+                    await EnviarTexto(contaWhatsApp, mensagem, browser);
 
                 }
                 else
