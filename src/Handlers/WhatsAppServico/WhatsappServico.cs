@@ -760,7 +760,7 @@ namespace BootWhats.Handlers.WhatsAppServico
             myProcess.StartInfo.RedirectStandardOutput = false;
 
             myProcess.Start();
-            myProcess.WaitForExit(30000);
+            myProcess.WaitForExit();
 
             if (myProcess.ExitCode == 0)
             {
