@@ -108,7 +108,7 @@ namespace BootWhats.Tests
         }
 
         /// <summary>A queued request for this campaign, loaded back from the base as the intake does.</summary>
-        private static MensagemSolicitada Enfileirar(string telefone, string texto, Guid campanhaId, bool imagens = false)
+        private static MensagemSolicitada Enfileirar(string telefone, string texto, Guid campanhaId, bool imagens = false, Action<MensagemSolicitada> ajustar = null)
         {
             var mensagem = new MensagemSolicitada
             {
@@ -118,6 +118,7 @@ namespace BootWhats.Tests
             };
             foreach (var campo in typeof(MensagemSolicitada).GetProperties().Where(p => p.PropertyType == typeof(string) && p.GetValue(mensagem) == null))
                 campo.SetValue(mensagem, "");
+            ajustar?.Invoke(mensagem);
             MensagemSolicitadaRepository.Add(mensagem);
             MasterForm.ContaDoWhatsApp01.MensagemSolicitadas = new List<MensagemSolicitada> { MensagemSolicitadaRepository.GetById(mensagem.Id) };
             return mensagem;
@@ -233,11 +234,11 @@ namespace BootWhats.Tests
         public void TextoSaiPelaPaginaFicaProcessadoEContaNoDia()
         {
             int antes = ContabilidadeDeEnvioServico.ContabilidadeDeEnvio(MeuId);
-            var mensagem = Enfileirar("11 98765-0001", "Promoção de hoje", Guid.NewGuid());
+            var mensagem = Enfileirar("11 98765-0001", "Promoção de hoje\nsó até 18h", Guid.NewGuid());
 
             var enviada = Enviar().Single();
 
-            Assert.Equal(("5511987650001@c.us", "text", "Promoção de hoje"), ((string)enviada["to"], (string)enviada["type"], (string)enviada["text"]));
+            Assert.Equal(("5511987650001@c.us", "text", "Promoção de hoje\nsó até 18h"), ((string)enviada["to"], (string)enviada["type"], (string)enviada["text"]));
             var processada = MensagemProcessadaRepository.GetById(mensagem.Id);
             Assert.True(processada.EnviadoComSucesso && processada.NumeroEhWhatsApp);
             Assert.Equal(Guid.Empty, MensagemSolicitadaRepository.GetById(mensagem.Id).Id);
@@ -255,13 +256,32 @@ namespace BootWhats.Tests
                 using (var bitmap = new Bitmap(4, 4))
                     bitmap.Save(arquivo, ImageFormat.Jpeg);
             }
-            Enfileirar("5511987650002", "Veja o catálogo", campanhaId, imagens: true);
+            Enfileirar("5511987650002", "Veja o catálogo\nda D'Ávila", campanhaId, imagens: true);
 
             var enviadas = Enviar();
 
             Assert.Equal(2, enviadas.Count);
             Assert.All(enviadas, x => Assert.Equal(("5511987650002@c.us", "image"), ((string)x["to"], (string)x["type"])));
-            Assert.Equal(new[] { "", "Veja o catálogo" }, enviadas.Select(x => (string)x["caption"]));
+            Assert.Equal(new[] { "", "Veja o catálogo\nda D'Ávila" }, enviadas.Select(x => (string)x["caption"]));
+        }
+
+        /// <summary>A caption of two lines with an apostrophe goes out whole with an image from its own path and with the campaign's PDF.</summary>
+        [Fact]
+        public void LegendaDeDuasLinhasSaiComAImagemEOPdf()
+        {
+            var campanhaId = Guid.NewGuid();
+            var imagem = Path.GetFullPath(campanhaId + ".jpg");
+            using (var bitmap = new Bitmap(4, 4))
+                bitmap.Save(imagem, ImageFormat.Jpeg);
+            var pdf = CaminhoLocal.Mapear($@"C:\EvnoVex\BootWhats\documentos\{campanhaId}.pdf");
+            Directory.CreateDirectory(Path.GetDirectoryName(pdf));
+            File.WriteAllText(pdf, "%PDF-1.4\n%%EOF\n");
+            const string legenda = "Catálogo da D'Ávila\nVálido até sexta";
+            Enfileirar("5511987650002", legenda, campanhaId, imagens: true, ajustar: x => { x.CaminhoDaImagem = imagem; x.DocumentoEmAnexo = true; });
+
+            var enviadas = Enviar();
+
+            Assert.Equal(new[] { ("image", legenda), ("document", legenda) }, enviadas.Select(x => ((string)x["type"], (string)x["caption"])));
         }
 
         [Fact]

@@ -231,7 +231,7 @@ namespace BootWhats.Handlers.WhatsAppServico
                                                                          mensagem.Variavel3, mensagem.Variavel4, mensagem.Variavel5, mensagem.Variavel6, mensagem.Variavel7,
                                                                          mensagem.Variavel8, mensagem.Variavel9, mensagem.Variavel10, mensagem.DataParaEnvio);
             mensgemTratada = mensgemTratada.Replace(" 00:00:00", "");
-            mensgemTratada = mensgemTratada.Replace("\r\n", "\\r\\n");
+            mensgemTratada = mensgemTratada.Replace("\r\n", "\\r\\n").Replace("\n", "\\n");
 
             if(mensagem.FileBase64.Contains("\r\n") || mensagem.FileBase64.Contains(@"\r\n"))
                 mensagem.FileBase64 = "";
@@ -316,7 +316,7 @@ namespace BootWhats.Handlers.WhatsAppServico
                                     base64String = "data:image/jpeg;base64," + Convert.ToBase64String(imageBytes);
                                 }
                             }
-                            mensgemTratada = mensgemTratada.Replace("'", "\\\'");
+                            mensgemTratada = System.Web.HttpUtility.JavaScriptStringEncode(mensgemTratada);
                             await InvokeAsync(contaWhatsApp, async () =>
                             {
                                 Thread.Sleep(500);
@@ -398,7 +398,7 @@ namespace BootWhats.Handlers.WhatsAppServico
                         }
                     }
                     numeroDetinatario = numeroDetinatario.Replace("@c.us@c.us", "@c.us");
-                    mensgemTratada = mensgemTratada.Replace("'", "\\\'");
+                    mensgemTratada = System.Web.HttpUtility.JavaScriptStringEncode(mensgemTratada);
                     await InvokeAsync(contaWhatsApp, async () =>
                     {
                         var _script0 = @"(async() => {
@@ -442,6 +442,7 @@ namespace BootWhats.Handlers.WhatsAppServico
                     nomeDoContato = mensagem.NomeDoDestinatario;
                 }
                 string mensgemTratada = Tratar.SubstituirVariaveisDaMensagem(mensagem.Mensagem, mensagem.Tratamento, nomeDoContato, mensagem.Cognome, mensagem.Conjuge, mensagem.Variavel1, mensagem.Variavel2, mensagem.Variavel3, mensagem.Variavel4, mensagem.Variavel5, mensagem.Variavel6, mensagem.Variavel7, mensagem.Variavel8, mensagem.Variavel9, mensagem.Variavel10, mensagem.DataParaEnvio);
+                mensgemTratada = System.Web.HttpUtility.JavaScriptStringEncode(mensgemTratada);
                 string base64String = "";
 
                 string fileDataType = "";
