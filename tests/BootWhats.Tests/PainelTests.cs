@@ -230,6 +230,55 @@ namespace BootWhats.Tests
             }).Select(int.Parse).ToArray();
         }
 
+        private static readonly MethodInfo TickDoMonitor = typeof(ContaWhatsApp01).GetMethod("MonitorTimer_Elapsed", BindingFlags.NonPublic | BindingFlags.Instance);
+        private static readonly MethodInfo TickDoEnvio = typeof(ContaWhatsApp01).GetMethod("MotorDeEnvioTimer_Elapsed", BindingFlags.NonPublic | BindingFlags.Instance);
+
+        /// <summary>A page showing the QR code, with no message waiting, leaves the account disconnected.</summary>
+        [Fact]
+        public void PaginaSemSincronizarFicaDesconectada()
+        {
+            ContaWhatsApp01.browser.CoreWebView2.ExecuteScriptAsync("Pagina.conectado = false").Wait();
+
+            _painel.MonitorarConectividade(ContaWhatsApp01.browser);
+
+            Assert.True(MasterForm.ContaDoWhatsApp01.Desconectado);
+            Assert.NotEqual("Conectado ao WhatsApp", _painel.labelStatus.Text);
+        }
+
+        /// <summary>The day's limit reached with a message queued stops sending after one warning.</summary>
+        [Fact]
+        public void LimiteDoDiaParaOsEnviosComUmAviso()
+        {
+            MasterForm.ContaDoWhatsApp01.NumeroTelefoneConecato = MeuId;
+            Enfileirar("11 98765-0001", "Oi", Guid.NewGuid());
+            MasterForm.ContaDoWhatsApp01.LimiteDeEnvioPorDia = ContabilidadeDeEnvioServico.ContabilidadeDeEnvio(MeuId);
+
+            Assert.Equal(1, Mensagens.Responder(DialogResult.OK, () => TickDoEnvio.Invoke(_painel, new object[] { null, null })));
+
+            Assert.False(ContaWhatsApp01.MotorDeEnvioTimer.Enabled);
+            Assert.True(MasterForm.ContaDoWhatsApp01.EnvioParado);
+        }
+
+        /// <summary>A close asked through the shared state ends the monitor tick: the closed panel stays disconnected and starts no sending.</summary>
+        [Fact]
+        public void FecharPainelPeloEstadoEncerraOTickDoMonitor()
+        {
+            _painel.Show();
+            MasterForm.ContaDoWhatsApp01.FecharPainel = true;
+            try
+            {
+                TickDoMonitor.Invoke(_painel, new object[] { null, null });
+            }
+            finally
+            {
+                MasterForm.ContaDoWhatsApp01.FecharPainel = false;
+            }
+
+            Assert.True(_painel.IsDisposed);
+            Assert.True(MasterForm.ContaDoWhatsApp01.Desconectado);
+            Assert.False(ContaWhatsApp01.MotorDeEnvioTimer.Enabled || ContaWhatsApp01.MonitorTimer.Enabled);
+        }
+
         [Fact]
         public void TextoSaiPelaPaginaFicaProcessadoEContaNoDia()
         {

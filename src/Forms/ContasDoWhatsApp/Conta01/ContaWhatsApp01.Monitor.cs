@@ -2,7 +2,8 @@
  * Reads the state of the chat page in the embedded browser and turns it into a status text, a
  * connected flag and a progress value for account 01. It then pauses or restarts sending based on
  * that flag. Each check waits synchronously on a browser query, and the checks run in a fixed
- * order, with later ones overwriting the status and flag written by earlier ones.
+ * order, with later ones overwriting the status written by earlier ones; after the sync check,
+ * a later check can only mark the account disconnected.
  */
 using BootWhats.Handlers;
 using Microsoft.Web.WebView2.WinForms;
@@ -52,12 +53,6 @@ namespace BootWhats.Forms.ContasDoWhatsApp.Conta01
                 contaWhatsApp.LblStatus("Menagem Em Espera");
                 MasterForm.ContaDoWhatsApp01.Status = "Menagem Em Espera";
                 MasterForm.ContaDoWhatsApp01.Desconectado = true;
-            }
-            else
-            {
-                // Sets the flag back to false whenever no message is waiting, replacing what the
-                // two checks above wrote; only the checks below can set it to true again.
-                MasterForm.ContaDoWhatsApp01.Desconectado = false;
             }
 
             //Apos sinconizado verufica se foi desconectado da internet

@@ -493,6 +493,7 @@ namespace BootWhats.Forms.ContasDoWhatsApp.Conta01
             if (MasterForm.ContaDoWhatsApp01.FecharPainel)
             {
                 this.Close();
+                return;
             }
 
             // Handles a restore request made through the static Maximinizar, then clears the flag
@@ -644,8 +645,8 @@ namespace BootWhats.Forms.ContasDoWhatsApp.Conta01
         }
         /// <summary>
         /// The send engine's one-second tick. It pauses both the monitor and itself while it works,
-        /// so a slow send never overlaps another tick or a connectivity check, and restarts both at
-        /// the end.
+        /// so a slow send never overlaps another tick or a connectivity check. At the end it
+        /// restarts the monitor, and itself unless sending was stopped meanwhile.
         /// </summary>
         private async void MotorDeEnvioTimer_Elapsed(object? sender, ElapsedEventArgs e)
         {
@@ -710,6 +711,7 @@ namespace BootWhats.Forms.ContasDoWhatsApp.Conta01
                         // dismissed.
                         if (MasterForm.ContaDoWhatsApp01.QuantidadeEnviadaNoDia >= MasterForm.ContaDoWhatsApp01.LimiteDeEnvioPorDia)
                         {
+                            MasterForm.ContaDoWhatsApp01.EnvioParado = true;
                             PararEnvios();
                             MessageBox.Show("Limite diario de envio atigido.");
                         }
@@ -724,7 +726,8 @@ namespace BootWhats.Forms.ContasDoWhatsApp.Conta01
             }
 
             if (_fechando) return;
-            MotorDeEnvioTimer.Start();
+            if (!MasterForm.ContaDoWhatsApp01.EnvioParado)
+                MotorDeEnvioTimer.Start();
             MonitorTimer.Start();
         }
         private void DefinirLabel(string texto)
