@@ -333,7 +333,8 @@ namespace BootWhats.Forms.ContasDoWhatsApp.Conta01
         /// <summary>
         /// Returns the participants of one group, or an empty list when the page returns null. The
         /// sleeps are much shorter than in the group listing because this method runs once per
-        /// group.
+        /// group; the page global is cleared before each query, so another group's list is never
+        /// read.
         /// </summary>
         public static List<Classes.Model.participants> ListarTodasPartcipantesAsync(string? groupid)
         {
@@ -348,6 +349,7 @@ namespace BootWhats.Forms.ContasDoWhatsApp.Conta01
                         if (typeof participants === 'undefined') {{
                             let participants = '';
                         }}
+                        participants = undefined;
                         (async function() {{
                             participants = await WPP.group.getParticipants({groupidJs});
                             console.log('participants', JSON.stringify(participants));
@@ -363,10 +365,15 @@ namespace BootWhats.Forms.ContasDoWhatsApp.Conta01
                         }
                         getParticipants();";
 
-                var execScriptTask = browser.ExecuteScriptAsync(lasPessoasJs);
-                Thread.Sleep(100);
-                WaitTaskCompleted(execScriptTask);
-                json = execScriptTask.Result;
+                // Until the query has stored its result the global is undefined and the read gives
+                // "null", so the read is repeated, for up to 2 s.
+                for (int tentativa = 0; tentativa < 20 && (json == "" || json == "null"); tentativa++)
+                {
+                    var execScriptTask = browser.ExecuteScriptAsync(lasPessoasJs);
+                    Thread.Sleep(100);
+                    WaitTaskCompleted(execScriptTask);
+                    json = execScriptTask.Result;
+                }
                 #endregion
             }
             catch (Exception)
