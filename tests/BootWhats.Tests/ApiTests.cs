@@ -60,8 +60,17 @@ namespace BootWhats.Tests
         private static T Campo<T>(Form form, string nome) =>
             (T)typeof(ApiForm).GetField(nome, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
 
-        private string Get(string caminho) =>
-            Cliente.GetStringAsync($"http://localhost:{_porta}/api/{caminho}").Result;
+        /// <summary>Pumps this thread's messages while it waits, as the program's UI thread does: the API hands its scripts to the browser's thread.</summary>
+        private string Get(string caminho)
+        {
+            var resposta = Cliente.GetStringAsync($"http://localhost:{_porta}/api/{caminho}");
+            while (!resposta.IsCompleted)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(10);
+            }
+            return resposta.Result;
+        }
 
         [Fact]
         public void MensagemPelaApiFicaNaCampanhaWebServiceAguardando()
@@ -87,6 +96,7 @@ namespace BootWhats.Tests
         {
             // O painel 01 ligado ao WhatsApp Web (stand-in) e os scripts que o início baixa.
             ContaWhatsApp01.browser = new WebView2();
+            var handle = ContaWhatsApp01.browser.Handle;
             ContaWhatsApp01.browser.EnsureCoreWebView2Async().Wait();
             MasterForm.ScriptDoWhatsApp.EnviarTextoScript = Script("scriptsV5/EnviarTextoScript.js");
             MasterForm.ScriptDoWhatsApp.SeEhNumeroDoWA = Script("scriptsV2/SeEhNumeroDoWA.js");
