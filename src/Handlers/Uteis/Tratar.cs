@@ -1233,9 +1233,9 @@ namespace BootWhats.Handlers.Uteis
             { "quintillion" , 1000000000000000000} };
 
         /// <summary>
-        /// Spells out an int by peeling off millions, thousands and hundreds with integer division,
-        /// spelling each count through a recursive call, then writing the remainder below 100 from
-        /// two arrays. Example: 25 is under 100, so tensMap[2] "Vinte" is written, then 25 % 10 = 5
+        /// Spells out an int by peeling off millions and thousands with integer division, spelling
+        /// each count through a recursive call, then the hundreds by their own word ("Cem" alone,
+        /// "Cento" before more words), then writing the remainder below 100 from two arrays. Example: 25 is under 100, so tensMap[2] "Vinte" is written, then 25 % 10 = 5
         /// adds " e Cinco", giving "Vinte e Cinco"; 15 takes unitsMap[15], "Quinze", directly.
         /// </summary>
         public static string NumeroParaPalavra(int number)
@@ -1251,8 +1251,8 @@ namespace BootWhats.Handlers.Uteis
             string numberString = "";
 
             // Each block divides out its scale, appends the spelled count followed by the scale
-            // word shown, and keeps only the remainder, so every later block sees a smaller
-            // number.
+            // word shown (the hundreds block appends the hundreds word itself), and keeps only the
+            // remainder, so every later block sees a smaller number.
             if ((number / 1000000) > 0)
             {
                 numberString += NumeroParaPalavra(number / 1000000) + " milhão ";
@@ -1260,12 +1260,12 @@ namespace BootWhats.Handlers.Uteis
             }
             if ((number / 1000) > 0)
             {
-                numberString += NumeroParaPalavra(number / 1000) + " Bilhão ";
+                numberString += NumeroParaPalavra(number / 1000) + " Mil ";
                 number %= 1000;
             }
             if ((number / 100) > 0)
             {
-                numberString += NumeroParaPalavra(number / 100) + " hundred ";
+                numberString += (number == 100 ? "Cem" : new[] { "", "Cento", "Duzentos", "Trezentos", "Quatrocentos", "Quinhentos", "Seiscentos", "Setecentos", "Oitocentos", "Novecentos" }[number / 100]) + " ";
                 number %= 100;
             }
             if (number > 0)
