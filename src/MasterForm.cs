@@ -427,7 +427,7 @@ namespace BootWhats
         {
             get
             {
-                return new Uri("http://updates.example/repositorio/bootwhats/motordeenvio/update.xml");
+                return new Uri("https://updates.example/repositorio/bootwhats/motordeenvio/update.xml");
             }
         }
 
