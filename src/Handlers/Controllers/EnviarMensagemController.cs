@@ -32,7 +32,7 @@ namespace BootWhats.Handlers.Controllers
                 string script = MasterForm.ScriptDoWhatsApp.EnviarTextoScript;
                 script = script.Replace("_mensagem_", EscaparTextoJs(mensagem)).Replace("_id_us_", EscaparTextoJs(telefone + "@c.us"));
                 Task<CoreWebView2ExecuteScriptResult> resultado;
-                resultado = (Task<CoreWebView2ExecuteScriptResult>)ContaWhatsApp01.browser.Invoke(new Func<Task<CoreWebView2ExecuteScriptResult>>(() => ContaWhatsApp01.browser.CoreWebView2.ExecuteScriptWithResultAsync(script)));
+                resultado = ContaWhatsApp01.ExecutarScriptNoNavegador(script);
                 resultado.Wait();
                 return Request.CreateResponse(HttpStatusCode.OK, "ok", Configuration.Formatters.JsonFormatter);
             }

@@ -36,7 +36,7 @@ namespace BootWhats.Handlers.Controllers
                 string script = MasterForm.ScriptDoWhatsApp.AddParticipant;
                 script = script.Replace("_name_", EscaparTextoJs(nomedogrupo)).Replace("_id_us_", EscaparTextoJs(contactsId + "@c.us"));
                 Task<CoreWebView2ExecuteScriptResult> resultado;
-                resultado = (Task<CoreWebView2ExecuteScriptResult>)ContaWhatsApp01.browser.Invoke(new Func<Task<CoreWebView2ExecuteScriptResult>>(() => ContaWhatsApp01.browser.CoreWebView2.ExecuteScriptWithResultAsync(script)));
+                resultado = ContaWhatsApp01.ExecutarScriptNoNavegador(script);
                 resultado.Wait();
                 if (resultado.Result != null)
                 {

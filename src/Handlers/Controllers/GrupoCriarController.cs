@@ -37,7 +37,7 @@ namespace BootWhats.Handlers.Controllers
                 string script = MasterForm.ScriptDoWhatsApp.CreateGroup;
                 script = script.Replace("_name_", EscaparTextoJs(nomedogrupo)).Replace("_id_us_", EscaparTextoJs("55" + contactsId + "@c.us"));
                 Task<CoreWebView2ExecuteScriptResult> resultado;
-                resultado = (Task<CoreWebView2ExecuteScriptResult>)ContaWhatsApp01.browser.Invoke(new Func<Task<CoreWebView2ExecuteScriptResult>>(() => ContaWhatsApp01.browser.CoreWebView2.ExecuteScriptWithResultAsync(script)));
+                resultado = ContaWhatsApp01.ExecutarScriptNoNavegador(script);
                 resultado.Wait();
                 if (resultado.Result != null)
                 {

@@ -36,7 +36,7 @@ namespace BootWhats.Handlers.Controllers
             {
                 string script = MasterForm.ScriptDoWhatsApp.ListarTodosGrupos;
                 Task<CoreWebView2ExecuteScriptResult> resultado;
-                resultado = (Task<CoreWebView2ExecuteScriptResult>)ContaWhatsApp01.browser.Invoke(new Func<Task<CoreWebView2ExecuteScriptResult>>(() => ContaWhatsApp01.browser.CoreWebView2.ExecuteScriptWithResultAsync(script)));
+                resultado = ContaWhatsApp01.ExecutarScriptNoNavegador(script);
                 var js = resultado.Result.ResultAsJson;
                 List< GruposDoWa > cidades = JsonConvert.DeserializeObject<List<GruposDoWa>>(js);
                 return Request.CreateResponse(HttpStatusCode.OK, cidades, Configuration.Formatters.JsonFormatter);

@@ -42,7 +42,7 @@ namespace BootWhats.Handlers.Controllers
                 do
                 {
                     Task<CoreWebView2ExecuteScriptResult> resultadoCheck;
-                    resultadoCheck = (Task<CoreWebView2ExecuteScriptResult>)ContaWhatsApp01.browser.Invoke(new Func<Task<CoreWebView2ExecuteScriptResult>>(() => ContaWhatsApp01.browser.CoreWebView2.ExecuteScriptWithResultAsync(script)));
+                    resultadoCheck = ContaWhatsApp01.ExecutarScriptNoNavegador(script);
                     resultadoCheck.Wait();
                     if (resultadoCheck.Result != null)
                     {
@@ -96,7 +96,7 @@ namespace BootWhats.Handlers.Controllers
                     do
                     {
                         Task<CoreWebView2ExecuteScriptResult> resultadoCheck;
-                        resultadoCheck = (Task<CoreWebView2ExecuteScriptResult>)ContaWhatsApp01.browser.Invoke(new Func<Task<CoreWebView2ExecuteScriptResult>>(() => ContaWhatsApp01.browser.CoreWebView2.ExecuteScriptWithResultAsync(script)));
+                        resultadoCheck = ContaWhatsApp01.ExecutarScriptNoNavegador(script);
                         resultadoCheck.Wait();
                         if (resultadoCheck.Result != null)
                         {

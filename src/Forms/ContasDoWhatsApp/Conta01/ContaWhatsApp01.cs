@@ -640,6 +640,14 @@ namespace BootWhats.Forms.ContasDoWhatsApp.Conta01
             return listaDeIdsRetorno;
         }
         /// <summary>
+        /// Runs the script in the panel's browser on the browser's own thread, as WebView2 requires,
+        /// so a caller on another thread (the local API) can wait on the task it returns.
+        /// </summary>
+        public static Task<CoreWebView2ExecuteScriptResult> ExecutarScriptNoNavegador(string script)
+        {
+            return (Task<CoreWebView2ExecuteScriptResult>)browser.Invoke(new Func<Task<CoreWebView2ExecuteScriptResult>>(() => browser.CoreWebView2.ExecuteScriptWithResultAsync(script)));
+        }
+        /// <summary>
         /// Downloads the whole response body into memory. The WebClient is disposed afterwards, and
         /// HTTP or network failures surface as exceptions to the caller.
         /// </summary>
