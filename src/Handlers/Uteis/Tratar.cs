@@ -1235,8 +1235,9 @@ namespace BootWhats.Handlers.Uteis
         /// <summary>
         /// Spells out an int by peeling off millions and thousands with integer division, spelling
         /// each count through a recursive call, then the hundreds by their own word ("Cem" alone,
-        /// "Cento" before more words), then writing the remainder below 100 from two arrays. Example: 25 is under 100, so tensMap[2] "Vinte" is written, then 25 % 10 = 5
-        /// adds " e Cinco", giving "Vinte e Cinco"; 15 takes unitsMap[15], "Quinze", directly.
+        /// "Cento" before more words), then writing the remainder below 100 from two arrays.
+        /// Example: 25 is under 100, so tensMap[2] "Vinte" is written, then 25 % 10 = 5 adds
+        /// " e Cinco", giving "Vinte e Cinco"; 15 takes unitsMap[15], "Quinze", directly.
         /// </summary>
         public static string NumeroParaPalavra(int number)
         {
